@@ -1,0 +1,489 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Xml;
+using OnvifLib.Imaging;
+
+internal partial class Module1
+{
+	/// <summary>
+	/// Compares two site configs field by field through raw offsets, and any mismatch returns false
+	/// at once. These offsets must track the native layout of OnvifSiteConfig.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool AreSiteConfigsEqual(OnvifSiteConfig* h, OnvifSiteConfig* pCfg)
+	{
+		byte* left = (byte*)h;
+		byte* right = (byte*)pCfg;
+		if (!(*left == *right &&
+			*(int*)(left + 316) == *(int*)(right + 316) &&
+			*(int*)(left + 320) == *(int*)(right + 320) &&
+			Module1.amx((OnvifDeviceInfo*)(left + 4), (OnvifDeviceInfo*)(right + 4)) &&
+			Module1.azd((std.NativeStorage*)(left + 144), (std.NativeStorage*)(right + 144)) &&
+			*(int*)(left + 172) == *(int*)(right + 172) &&
+			*(left + 312) == *(right + 312)))
+		{
+			return false;
+		}
+		// The int at offset 176 may differ by one and still count as equal: 10 and 11 match, but
+		// 10 and 12 do not.
+		int delta = *(int*)(left + 176) - *(int*)(right + 176);
+		if (delta > 1 || delta < -1)
+		{
+			return false;
+		}
+		// The list at 180 keeps its begin and end pointers at +12 and +16, with 56-byte elements.
+		// A 112-byte span is two elements.
+		int leftBegin = *(int*)(left + 180 + 12);
+		int leftEnd = *(int*)(left + 180 + 16);
+		int rightBegin = *(int*)(right + 180 + 12);
+		int rightEnd = *(int*)(right + 180 + 16);
+		if ((leftEnd - leftBegin) / 56 != (rightEnd - rightBegin) / 56)
+		{
+			return false;
+		}
+		uint leftCount = (uint)((leftEnd - leftBegin) / 56);
+		uint rightCount = (uint)((rightEnd - rightBegin) / 56);
+		// Each element is two 28-byte halves, compared in order. If azc returns true, the whole
+		// comparison returns false.
+		for (uint index = 0U; index < leftCount; index++)
+		{
+			int offset = (int)index * 56;
+			if (index >= rightCount)
+			{
+				Module1._invalid_parameter_noinfo();
+			}
+			if (Module1.azc((std.NativeStorage*)(leftBegin + offset), (std.NativeStorage*)(rightBegin + offset)))
+			{
+				return false;
+			}
+			if (index >= rightCount)
+			{
+				Module1._invalid_parameter_noinfo();
+			}
+			if (Module1.azc((std.NativeStorage*)(leftBegin + offset + 28), (std.NativeStorage*)(rightBegin + offset + 28)))
+			{
+				return false;
+			}
+		}
+		if (!(Module1.amy((ImagingOptionSpace*)(left + 216), (ImagingOptionSpace*)(right + 216)) &&
+			Module1.apw((std.PtzSpaceVector*)(left + 288), (std.PtzSpaceVector*)(right + 288))))
+		{
+			return false;
+		}
+		// Two zeros count as equal and exactly one zero as unequal. Only when both are set does
+		// azh decide.
+		uint leftFirst = (uint)*(int*)(left + 204);
+		uint rightFirst = (uint)*(int*)(right + 204);
+		if ((leftFirst != 0U || rightFirst != 0U) && (leftFirst == 0U || rightFirst == 0U || !Module1.azh(leftFirst, rightFirst)))
+		{
+			return false;
+		}
+		// The value at 208 follows the same rule, compared by ayy.
+		uint leftSecond = (uint)*(int*)(left + 208);
+		uint rightSecond = (uint)*(int*)(right + 208);
+		if (leftSecond == 0U && rightSecond == 0U)
+		{
+			return true;
+		}
+		return leftSecond != 0U && rightSecond != 0U && Module1.ayy(leftSecond, rightSecond);
+	}
+
+
+	/// <summary>
+	/// With no parent the element becomes the document root. XmlDocument allows one root, so a
+	/// second parentless call on the same document throws.
+	/// </summary>
+	internal static XmlElement BuildXmlElem(string name, XmlDocument doc, XmlElement parent)
+	{
+		XmlElement xmlElement = doc.CreateElement(name);
+		if (parent != null)
+		{
+			parent.AppendChild(xmlElement);
+		}
+		else
+		{
+			doc.AppendChild(xmlElement);
+		}
+		return xmlElement;
+	}
+
+	
+	/// <summary>
+	/// A missing or unparsable attribute leaves 0.0, yet the flag byte at offset 0 is still set to
+	/// 1.
+	/// </summary>
+	internal static unsafe DoubleRange* GetDoubleRangeFromNode(DoubleRange* h, XmlNode node)
+	{
+		double min = 0.0;
+		double max = 0.0;
+		XmlElement xmlElement = node as XmlElement;
+
+		double.TryParse(xmlElement.GetAttribute("min"), out min);
+		double.TryParse(xmlElement.GetAttribute("max"), out max);
+		byte* ptr = (byte*)h;
+		*ptr = 1;
+		*(double*)(ptr + 8) = min;
+		*(double*)(ptr + 16) = max;
+
+		return h;
+	}
+
+
+	internal static unsafe void DestroyPtzSpace(PtzConfigSpaceInfo* h)
+	{
+		Module1.arp((std.NativeStorage*)h);
+
+	}
+	/// <summary>
+	/// Always returns uint.MaxValue, whatever aoh does.
+	/// </summary>
+	internal static unsafe uint ReleaseSiteReceiver(void* pReceiver)
+	{
+		Module1.aoh((OnvifSiteConfigReceiver*)pReceiver);
+		return uint.MaxValue;
+	}
+	/// <summary>
+	/// The range gets the vector's first word and its begin pointer. A begin past the end goes to
+	/// _invalid_parameter_noinfo. The reversed variant below stores the end pointer instead.
+	/// </summary>
+	internal static unsafe std.ServiceParamRange* MakeServiceParamRange(std.ServiceParamVector* h, std.ServiceParamRange* r)
+	{
+		OnvifServiceParam* ptr = (OnvifServiceParam*)*(int*)((byte*)h + 12);
+		*(int*)r = 0;
+		if ((uint)ptr > (uint)*(int*)((byte*)h + 16))
+		{
+			Module1._invalid_parameter_noinfo();
+		}
+		*(int*)r = *(int*)h;
+		*(int*)((byte*)r + 4) = (int)ptr;
+		return r;
+	}
+	internal static unsafe std.ServiceParamRange* MakeServiceParamRangeReversed(std.ServiceParamVector* h, std.ServiceParamRange* r)
+	{
+		OnvifServiceParam* ptr = (OnvifServiceParam*)*(int*)((byte*)h + 16);
+		*(int*)r = 0;
+		if ((uint)*(int*)((byte*)h + 12) > (uint)ptr)
+		{
+			Module1._invalid_parameter_noinfo();
+		}
+		*(int*)r = *(int*)h;
+		*(int*)((byte*)r + 4) = (int)ptr;
+		return r;
+	}
+	internal static unsafe std.PtzSpaceRange* MakePtzSpaceRange(std.PtzSpaceVector* h, std.PtzSpaceRange* r)
+	{
+		PtzConfigSpaceInfo* ptr = (PtzConfigSpaceInfo*)*(int*)((byte*)h + 12);
+		*(int*)r = 0;
+		if ((uint)ptr > (uint)*(int*)((byte*)h + 16))
+		{
+			Module1._invalid_parameter_noinfo();
+		}
+		*(int*)r = *(int*)h;
+		*(int*)((byte*)r + 4) = (int)ptr;
+		return r;
+	}
+	internal static unsafe std.PtzSpaceRange* MakePtzSpaceRangeReversed(std.PtzSpaceVector* h, std.PtzSpaceRange* r)
+	{
+		PtzConfigSpaceInfo* ptr = (PtzConfigSpaceInfo*)*(int*)((byte*)h + 16);
+		*(int*)r = 0;
+		if ((uint)*(int*)((byte*)h + 12) > (uint)ptr)
+		{
+			Module1._invalid_parameter_noinfo();
+		}
+		*(int*)r = *(int*)h;
+		*(int*)((byte*)r + 4) = (int)ptr;
+		return r;
+	}
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool AreKeyPairsEqual(std.NativeKeyPair* h, std.NativeKeyPair* _Right)
+	{
+		uint num = (uint)*(int*)h;
+		if (num == 0U || num != (uint)*(int*)_Right)
+		{
+			Module1._invalid_parameter_noinfo();
+		}
+		return *(int*)((byte*)h + 4) != *(int*)((byte*)_Right + 4);
+	}
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool ArePtzRangesEqual(std.PtzSpaceRange* h, std.PtzSpaceRange* _Right)
+	{
+		uint num = (uint)*(int*)h;
+		if (num == 0U || num != (uint)*(int*)_Right)
+		{
+			Module1._invalid_parameter_noinfo();
+		}
+		return *(int*)((byte*)h + 4) != *(int*)((byte*)_Right + 4);
+	}
+
+
+	internal static unsafe void FreePlainBuffer(std.PlainBuffer* h)
+	{
+		Module1.delete((void*)*(int*)h);
+	}
+	internal static unsafe void FreeTaggedBuffer(std.TaggedBuffer* h)
+	{
+		Module1.delete((void*)*(int*)h);
+	}
+
+	/// <summary>
+	/// Vector layout: begin at +12, end at +16, capacity end at +20, with 56-byte elements. The
+	/// pointers are cleared first, so a zero capacity returns false and leaves an empty vector.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool AllocateServiceParams(std.ServiceParamVector* h, uint _Capacity)
+	{
+		byte* ptr = (byte*)h;
+		*(int*)(ptr + 12) = 0;
+		*(int*)(ptr + 16) = 0;
+		*(int*)(ptr + 20) = 0;
+		if (_Capacity == 0U)
+		{
+			return false;
+		}
+		if (76695844U < _Capacity)
+		{
+			Module1.akp();
+		}
+		OnvifServiceParam* ptr2 = Module1.akr((std.NativeAllocator*)(ptr + 8), _Capacity);
+		*(int*)(ptr + 12) = (int)ptr2;
+		*(int*)(ptr + 16) = (int)ptr2;
+		*(int*)(ptr + 20) = (int)_Capacity * 56 + (int)ptr2;
+		return true;
+	}
+
+	/// <summary>
+	/// Elements in [begin, end) go through akm before the block is freed. Zeroing all three
+	/// pointers afterwards makes a second call do nothing.
+	/// </summary>
+	internal static unsafe void ReleaseServiceParams(std.ServiceParamVector* h)
+	{
+		byte* ptr = (byte*)h;
+		OnvifServiceParam* ptr2 = (OnvifServiceParam*)*(int*)(ptr + 12);
+		if (ptr2 != null)
+		{
+			Module1.akm(h, ptr2, (OnvifServiceParam*)*(int*)(ptr + 16));
+			Module1.delete((void*)*(int*)(ptr + 12));
+		}
+		*(int*)(ptr + 12) = 0;
+		*(int*)(ptr + 16) = 0;
+		*(int*)(ptr + 20) = 0;
+	}
+	/// <summary>
+	/// Same layout as the service-param vector, but with 104-byte elements. A capacity of 3 puts
+	/// the capacity end 312 bytes past begin.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool AllocatePtzSpaces(std.PtzSpaceVector* h, uint _Capacity)
+	{
+		byte* ptr = (byte*)h;
+		*(int*)(ptr + 12) = 0;
+		*(int*)(ptr + 16) = 0;
+		*(int*)(ptr + 20) = 0;
+		if (_Capacity == 0U)
+		{
+			return false;
+		}
+		if (41297762U < _Capacity)
+		{
+			Module1.apr();
+		}
+		PtzConfigSpaceInfo* ptr2 = Module1.apt((std.NativeBlock*)(ptr + 8), _Capacity);
+		*(int*)(ptr + 12) = (int)ptr2;
+		*(int*)(ptr + 16) = (int)ptr2;
+		*(int*)(ptr + 20) = (int)_Capacity * 104 + (int)ptr2;
+		return true;
+	}
+	internal static unsafe void ReleasePtzSpaces(std.PtzSpaceVector* h)
+	{
+		PtzConfigSpaceInfo* ptr = (PtzConfigSpaceInfo*)*(int*)((byte*)h + 12);
+		if (ptr != null)
+		{
+			byte* ptr2 = (byte*)*(int*)((byte*)h + 16);
+			// Each 104-byte element is released through arp before the block itself is freed.
+			for (byte* ptr4 = (byte*)ptr; ptr4 != ptr2; ptr4 += 104)
+			{
+				Module1.arp((std.NativeStorage*)ptr4);
+			}
+			Module1.delete((void*)*(int*)((byte*)h + 12));
+		}
+		*(int*)((byte*)h + 12) = 0;
+		*(int*)((byte*)h + 16) = 0;
+		*(int*)((byte*)h + 20) = 0;
+	}
+	/// <summary>
+	/// Releases the elements only; their storage stays allocated.
+	/// </summary>
+	internal static unsafe void DestroyPtzSpaceRange(std.PtzSpaceVector* h, PtzConfigSpaceInfo* _First, PtzConfigSpaceInfo* _Last)
+	{
+		byte* ptr = (byte*)_First;
+		if (_First != _Last)
+		{
+			do
+			{
+				Module1.arp((std.NativeStorage*)ptr);
+				ptr += 104;
+			}
+			while (ptr != (byte*)_Last);
+		}
+	}
+	/// <summary>
+	/// The element count is ignored and the block is freed whole.
+	/// </summary>
+	internal static unsafe void FreePtzSpaceBlock(std.NativeBlock* h, PtzConfigSpaceInfo* _Ptr, uint __unnamed001)
+	{
+		Module1.delete((void*)_Ptr);
+	}
+	/// <summary>
+	/// The second range has no end, so it must hold at least as many 104-byte elements as the
+	/// first. Each element compares its part at 0 by azd and its part at 32 by anp. An empty first
+	/// range counts as equal.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool ArePtzSpacesEqual(PtzConfigSpaceInfo* _First1, PtzConfigSpaceInfo* _Last1, PtzConfigSpaceInfo* _First2, std.forward_iterator_tag __unnamed003, std._Range_checked_iterator_tag __unnamed004)
+	{
+		if (_First1 != _Last1)
+		{
+			byte* first1 = (byte*)_First1;
+			byte* first2 = (byte*)_First2;
+			byte* ptr = first1 + 32;
+			byte* ptr2 = first2 + 32;
+			do
+			{
+				if (!(Module1.azd((std.NativeStorage*)first1, (std.NativeStorage*)first2) && Module1.anp((PtzSpace*)ptr, (PtzSpace*)ptr2)))
+				{
+					return false;
+				}
+				first1 += 104;
+				ptr += 104;
+				first2 += 104;
+				ptr2 += 104;
+			}
+			while (first1 != (byte*)_Last1);
+		}
+		return true;
+	}
+	/// <summary>
+	/// Every 56-byte slot in [_First, _Last) gets both 28-byte halves of _Val assigned.
+	/// </summary>
+	internal static unsafe void FillDualSlots(std.DualSlotVector* _First, std.DualSlotVector* _Last, std.DualSlotVector* _Val)
+	{
+		byte* ptr = (byte*)_First;
+		if (_First != _Last)
+		{
+			std.NativeStorage* ptr2 = (std.NativeStorage*)((byte*)_Val + 28);
+			do
+			{
+				Module1.arv((std.NativeStorage*)ptr, (std.NativeStorage*)_Val);
+				Module1.arv((std.NativeStorage*)(ptr + 28), ptr2);
+				ptr += 56;
+			}
+			while (ptr != (byte*)_Last);
+		}
+	}
+	internal static unsafe std.DualSlotVector* CopyDualSlots(std.DualSlotVector* _First, std.DualSlotVector* _Last, std.DualSlotVector* _Dest, std.random_access_iterator_tag __unnamed003, std._Nonscalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+	{
+		// Returns the end of the written range: copying 3 slots yields _Dest plus 168 bytes.
+		std.DualSlotVector* ptr = (std.DualSlotVector*)((byte*)_Dest + ((byte*)_Last - (byte*)_First) / 56 * 56);
+		byte* ptr2 = (byte*)_First;
+		if (_First != _Last)
+		{
+			long ptr3 = (byte*)_Dest - (byte*)_First;
+			// Copies front to back, so the destination must not overlap the source further along.
+			do
+			{
+				Module1.arv((std.NativeStorage*)(ptr2 + ptr3), (std.NativeStorage*)ptr2);
+				byte* ptr6 = ptr2 + 28;
+				Module1.arv((std.NativeStorage*)(ptr6 + ptr3), (std.NativeStorage*)ptr6);
+				ptr2 += 56;
+			}
+			while (ptr2 != (byte*)_Last);
+		}
+		return ptr;
+	}
+	internal static unsafe std.DualSlotVector* MoveDualSlotsBackward(std.DualSlotVector* _First, std.DualSlotVector* _Last, std.DualSlotVector* _Dest, std.random_access_iterator_tag __unnamed003, std._Swap_move_tag _Move_cat, std._Range_checked_iterator_tag __unnamed005)
+	{
+		// Walks from the last slot down, so a destination that overlaps further along has each
+		// slot read before it is overwritten. Returns _Dest minus the bytes moved.
+		std.DualSlotVector* ptr = (std.DualSlotVector*)((byte*)_Dest - ((byte*)_Last - (byte*)_First) / 56 * 56);
+		byte* ptr2 = (byte*)_Last;
+		if (_First != _Last)
+		{
+			long ptr3 = (byte*)_Dest - (byte*)_Last;
+			do
+			{
+				ptr2 -= 56;
+				byte* ptr4 = ptr2 + ptr3;
+				// A slot that would land on itself is skipped.
+				if (ptr4 != ptr2)
+				{
+					Module1.azn((std.NativeStorage*)ptr4, (std.NativeStorage*)ptr2);
+					byte* ptr5 = ptr2 + 28;
+					Module1.azn((std.NativeStorage*)(ptr5 + ptr3), (std.NativeStorage*)ptr5);
+				}
+			}
+			while (ptr2 != (byte*)_First);
+		}
+		return ptr;
+	}
+	internal static unsafe void SwapDualSlots(std.DualSlotVector* _Left, std.DualSlotVector* _Right)
+	{
+		if (_Left != _Right)
+		{
+			Module1.azn((std.NativeStorage*)_Left, (std.NativeStorage*)_Right);
+			Module1.azn((std.NativeStorage*)((byte*)_Left + 28), (std.NativeStorage*)((byte*)_Right + 28));
+		}
+	}
+
+	/// <summary>
+	/// The ANSI copy is freed whenever one was made. strncpy_s is bounded by nStrBufSize for both
+	/// the buffer size and the count.
+	/// </summary>
+	internal static unsafe void CopyManagedStringToBuffer(string managedStr, sbyte* aszStrBuf, int nStrBufSize)
+	{
+		IntPtr intPtr = Marshal.StringToHGlobalAnsi(managedStr);
+		sbyte* ptr = (sbyte*)((void*)intPtr);
+		bool flag = ptr != null;
+		if (flag)
+		{
+			Module1.strncpy_s(aszStrBuf, (uint)nStrBufSize, ptr, (uint)nStrBufSize);
+			IntPtr ptr2 = new IntPtr((void*)ptr);
+			Marshal.FreeHGlobal(ptr2);
+		}
+	}
+	/// <summary>
+	/// A null range yields flag 0 with both bounds 0.0, which tells it apart from a present range
+	/// of [0, 0].
+	/// </summary>
+	internal static unsafe DoubleRange* BuildDoubleRange(DoubleRange* h, FloatRange range)
+	{
+		bool flag = range == null;
+		if (flag)
+		{
+			byte* ptr = (byte*)h;
+			*ptr = 0;
+			*(double*)(ptr + 8) = 0.0;
+			*(double*)(ptr + 16) = 0.0;
+			return h;
+		}
+		double min = range.Min;
+		double max = range.Max;
+		byte* ptr2 = (byte*)h;
+		*ptr2 = 1;
+		*(double*)(ptr2 + 8) = min;
+		*(double*)(ptr2 + 16) = max;
+		return h;
+	}
+	internal static unsafe ImagingOptionSpace* GetImagingOptions1(ImagingOptionSpace* h, std.NativeStorage* sImagingOnvifServiceUri, sbyte* pszVideoSourceToken, sbyte* username, sbyte* password)
+	{
+		// Each call makes a fresh binding. The result is written into h, which is returned.
+		ImagingBinding imagingBinding = new ImagingBinding();
+		Module1.arh(h, imagingBinding, sImagingOnvifServiceUri, pszVideoSourceToken, username, password);
+		return h;
+	}
+	internal static unsafe OnvifImagingSettings* GetImagingSettings1(OnvifImagingSettings* h, std.NativeStorage* sImagingOnvifServiceUri, sbyte* pszVideoSourceToken, sbyte* username, sbyte* password)
+	{
+		ImagingBinding imagingBinding = new ImagingBinding();
+		Module1.ari(h, imagingBinding, sImagingOnvifServiceUri, pszVideoSourceToken, username, password);
+		return h;
+	}
+}
