@@ -10,6 +10,14 @@ internal class EventMessage
 
 	string dataValue_;
 
+	public EventMessage(DateTime utcTime, string propertyOperation, MessageProducer producer, string dataValue)
+	{
+		this.utcTime_ = utcTime;
+		this.propertyOperation_ = propertyOperation;
+		this.producer_ = producer;
+		this.dataValue_ = dataValue;
+	}
+
 	/// <summary>
 	/// Matching against a signature is left entirely to the producer.
 	/// </summary>

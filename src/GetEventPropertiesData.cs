@@ -65,6 +65,7 @@ using System.Xml.XPath;
 						}
 						else
 						{
+							text = text2 = name = null;
 							string attribute = xpathNavigator2.GetAttribute("IsProperty", "");
 							// Only the exact text "true" marks a property. A missing attribute
 							// reads as empty and does not.

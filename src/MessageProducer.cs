@@ -53,6 +53,25 @@ internal class MessageProducer : IEquatable<MessageProducer>
 			this.dataName_ == producer.dataName_;
 	}
 
+	/// <summary>
+	/// A message is of a signature when its topic path is the signature's, and its source's and key's
+	/// names (null when absent) and its data name are the signature's names.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	public bool OfSignature(MessageSignature s)
+	{
+		return Module1.adp(this.topics_, s.TopicPath) &&
+			ItemName(this.source_) == s.SourceName &&
+			ItemName(this.key_) == s.KeyName &&
+			this.dataName_ == s.DataName;
+	}
+
+	/// The name of a Source or Key item, a boxed KeyValuePair of its Name and Value.
+	static string ItemName(ValueType item)
+	{
+		return item == null ? null : ((KeyValuePair<string, string>)item).Key;
+	}
+
 	//*!
 	// * @brief C# System.ValueType
 	// * @return Returns this::Source, which is a C# class/struct

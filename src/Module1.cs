@@ -225,7 +225,7 @@ partial class Module1 {
     }
 
     internal static unsafe sbyte* VideoStreamCfg_GetToken(VideoStreamCfg* h) {
-        return arq((std.al*)h);
+        return arq((std.NativeStorage*)h);
     }
 
     internal static unsafe e_VideoStreamEncoding VideoStreamCfg_GetEncoding(VideoStreamCfg* h) {
@@ -246,7 +246,7 @@ partial class Module1 {
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool ServiceParamList_IsEmpty(std.eb* h) {
+    internal static unsafe bool ServiceParamList_IsEmpty(std.ServiceParamVector* h) {
         // The element count is (end - begin) / 56. The begin pointer is at +12 and the end pointer
         // at +16.
         return (*(int*)((byte*)h + 16) - *(int*)((byte*)h + 12)) / 56 == 0;
@@ -284,7 +284,7 @@ partial class Module1 {
         return r;
     }
 
-    internal static unsafe std.eg* ServiceParamList_End(std.eb* h, std.eg* r) {
+    internal static unsafe std.ServiceParamRange* ServiceParamList_End(std.ServiceParamVector* h, std.ServiceParamRange* r) {
         OnvifServiceParam* v = (OnvifServiceParam*)*(int*)((byte*)h + 16);
         *(int*)r = 0;
         // Same layout as the resolution iterators. The proxy is at +0 and the end element pointer
@@ -315,7 +315,7 @@ partial class Module1 {
         return *(int*)((byte*)h + 4) != *(int*)((byte*)_Right + 4);
     }
 
-    internal static unsafe void Deallocate(std.eh* h, OnvifServiceParam* _Ptr, uint __unnamed001) {
+    internal static unsafe void Deallocate(std.NativeAllocator* h, OnvifServiceParam* _Ptr, uint __unnamed001) {
         delete((void*)_Ptr);
     }
 
@@ -340,8 +340,8 @@ partial class Module1 {
         // same _Val. An empty range does nothing.
         for(; _First != _Last; _First = (OnvifServiceParam*)((byte*)_First + 56))
         {
-            arv((std.al*)_First, (std.al*)_Val);
-            arv((std.al*)((byte*)_First + 28), (std.al*)((byte*)_Val + 28));
+            arv((std.NativeStorage*)_First, (std.NativeStorage*)_Val);
+            arv((std.NativeStorage*)((byte*)_First + 28), (std.NativeStorage*)((byte*)_Val + 28));
         }
     }
 
@@ -356,8 +356,8 @@ partial class Module1 {
         {
             // Each element is handled as two 28-byte parts, at +0 and +28, each passed to arv
             // separately.
-            arv((std.al*)(v + offset), (std.al*)v);
-            arv((std.al*)(v + 28 + offset), (std.al*)(v + 28));
+            arv((std.NativeStorage*)(v + offset), (std.NativeStorage*)v);
+            arv((std.NativeStorage*)(v + 28 + offset), (std.NativeStorage*)(v + 28));
         }
         return result;
     }
@@ -374,8 +374,8 @@ partial class Module1 {
         for (byte* v = (byte*)_Last; v != (byte*)_First; )
         {
             v -= 56;
-            arv((std.al*)(v + offset), (std.al*)v);
-            arv((std.al*)(v + 28 + offset), (std.al*)(v + 28));
+            arv((std.NativeStorage*)(v + offset), (std.NativeStorage*)v);
+            arv((std.NativeStorage*)(v + 28 + offset), (std.NativeStorage*)(v + 28));
         }
         return result;
     }
@@ -476,8 +476,8 @@ partial class Module1 {
         uint first = (uint)*(int*)((byte*)h + 12);
         if (first != 0u)
         {
-            std.al* last = (std.al*)*(int*)((byte*)h + 16);
-            for (std.al* v = (std.al*)first; v != last; v = (std.al*)((byte*)v + 28))
+            std.NativeStorage* last = (std.NativeStorage*)*(int*)((byte*)h + 16);
+            for (std.NativeStorage* v = (std.NativeStorage*)first; v != last; v = (std.NativeStorage*)((byte*)v + 28))
                 arp(v);
             delete((void*)*(int*)((byte*)h + 12));
         }
@@ -494,11 +494,11 @@ partial class Module1 {
     internal static unsafe bool OnvifDeviceInfo_IsEqual(OnvifDeviceInfo* h, OnvifDeviceInfo* r) {
         // Compares five 28-byte fields at +0, +28, +56, +84 and +112 in order, and stops at the
         // first one for which azd is false.
-        return azd((std.al*)h, (std.al*)r)
-            && azd((std.al*)((byte*)h + 28), (std.al*)((byte*)r + 28))
-            && azd((std.al*)((byte*)h + 56), (std.al*)((byte*)r + 56))
-            && azd((std.al*)((byte*)h + 84), (std.al*)((byte*)r + 84))
-            && azd((std.al*)((byte*)h + 112), (std.al*)((byte*)r + 112));
+        return azd((std.NativeStorage*)h, (std.NativeStorage*)r)
+            && azd((std.NativeStorage*)((byte*)h + 28), (std.NativeStorage*)((byte*)r + 28))
+            && azd((std.NativeStorage*)((byte*)h + 56), (std.NativeStorage*)((byte*)r + 56))
+            && azd((std.NativeStorage*)((byte*)h + 84), (std.NativeStorage*)((byte*)r + 84))
+            && azd((std.NativeStorage*)((byte*)h + 112), (std.NativeStorage*)((byte*)r + 112));
     }
 
     /// <summary>

@@ -17,7 +17,7 @@ internal partial class Module1
 		if (!(*left == *right &&
 			*(int*)(left + 316) == *(int*)(right + 316) &&
 			*(int*)(left + 320) == *(int*)(right + 320) &&
-			Module1.amx((OnvifDeviceInfo*)(left + 4), (OnvifDeviceInfo*)(right + 4)) &&
+			Module1.OnvifDeviceInfo_IsEqual((OnvifDeviceInfo*)(left + 4), (OnvifDeviceInfo*)(right + 4)) &&
 			Module1.azd((std.NativeStorage*)(left + 144), (std.NativeStorage*)(right + 144)) &&
 			*(int*)(left + 172) == *(int*)(right + 172) &&
 			*(left + 312) == *(right + 312)))
@@ -65,7 +65,7 @@ internal partial class Module1
 				return false;
 			}
 		}
-		if (!(Module1.amy((ImagingOptionSpace*)(left + 216), (ImagingOptionSpace*)(right + 216)) &&
+		if (!(Module1.ImagingOptionSpace_Equals((ImagingOptionSpace*)(left + 216), (ImagingOptionSpace*)(right + 216)) &&
 			Module1.apw((std.PtzSpaceVector*)(left + 288), (std.PtzSpaceVector*)(right + 288))))
 		{
 			return false;
@@ -335,7 +335,7 @@ internal partial class Module1
 	}
 	/// <summary>
 	/// The second range has no end, so it must hold at least as many 104-byte elements as the
-	/// first. Each element compares its part at 0 by azd and its part at 32 by anp. An empty first
+	/// first. Each element compares its part at 0 by azd and its part at 32 by PtzSpace_Equals. An empty first
 	/// range counts as equal.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -349,7 +349,7 @@ internal partial class Module1
 			byte* ptr2 = first2 + 32;
 			do
 			{
-				if (!(Module1.azd((std.NativeStorage*)first1, (std.NativeStorage*)first2) && Module1.anp((PtzSpace*)ptr, (PtzSpace*)ptr2)))
+				if (!(Module1.azd((std.NativeStorage*)first1, (std.NativeStorage*)first2) && Module1.PtzSpace_Equals((PtzSpace*)ptr, (PtzSpace*)ptr2)))
 				{
 					return false;
 				}
@@ -365,7 +365,7 @@ internal partial class Module1
 	/// <summary>
 	/// Every 56-byte slot in [_First, _Last) gets both 28-byte halves of _Val assigned.
 	/// </summary>
-	internal static unsafe void FillDualSlots(std.DualSlotVector* _First, std.DualSlotVector* _Last, std.DualSlotVector* _Val)
+	internal static unsafe void FillDualSlots(OnvifServiceParam* _First, OnvifServiceParam* _Last, OnvifServiceParam* _Val)
 	{
 		byte* ptr = (byte*)_First;
 		if (_First != _Last)
@@ -380,10 +380,10 @@ internal partial class Module1
 			while (ptr != (byte*)_Last);
 		}
 	}
-	internal static unsafe std.DualSlotVector* CopyDualSlots(std.DualSlotVector* _First, std.DualSlotVector* _Last, std.DualSlotVector* _Dest, std.random_access_iterator_tag __unnamed003, std._Nonscalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+	internal static unsafe OnvifServiceParam* CopyDualSlots(OnvifServiceParam* _First, OnvifServiceParam* _Last, OnvifServiceParam* _Dest, std.random_access_iterator_tag __unnamed003, std._Nonscalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
 	{
 		// Returns the end of the written range: copying 3 slots yields _Dest plus 168 bytes.
-		std.DualSlotVector* ptr = (std.DualSlotVector*)((byte*)_Dest + ((byte*)_Last - (byte*)_First) / 56 * 56);
+		OnvifServiceParam* ptr = (OnvifServiceParam*)((byte*)_Dest + ((byte*)_Last - (byte*)_First) / 56 * 56);
 		byte* ptr2 = (byte*)_First;
 		if (_First != _Last)
 		{
@@ -400,11 +400,11 @@ internal partial class Module1
 		}
 		return ptr;
 	}
-	internal static unsafe std.DualSlotVector* MoveDualSlotsBackward(std.DualSlotVector* _First, std.DualSlotVector* _Last, std.DualSlotVector* _Dest, std.random_access_iterator_tag __unnamed003, std._Swap_move_tag _Move_cat, std._Range_checked_iterator_tag __unnamed005)
+	internal static unsafe OnvifServiceParam* MoveDualSlotsBackward(OnvifServiceParam* _First, OnvifServiceParam* _Last, OnvifServiceParam* _Dest, std.random_access_iterator_tag __unnamed003, std._Swap_move_tag _Move_cat, std._Range_checked_iterator_tag __unnamed005)
 	{
 		// Walks from the last slot down, so a destination that overlaps further along has each
 		// slot read before it is overwritten. Returns _Dest minus the bytes moved.
-		std.DualSlotVector* ptr = (std.DualSlotVector*)((byte*)_Dest - ((byte*)_Last - (byte*)_First) / 56 * 56);
+		OnvifServiceParam* ptr = (OnvifServiceParam*)((byte*)_Dest - ((byte*)_Last - (byte*)_First) / 56 * 56);
 		byte* ptr2 = (byte*)_Last;
 		if (_First != _Last)
 		{
@@ -425,7 +425,7 @@ internal partial class Module1
 		}
 		return ptr;
 	}
-	internal static unsafe void SwapDualSlots(std.DualSlotVector* _Left, std.DualSlotVector* _Right)
+	internal static unsafe void SwapDualSlots(OnvifServiceParam* _Left, OnvifServiceParam* _Right)
 	{
 		if (_Left != _Right)
 		{

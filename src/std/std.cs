@@ -98,4 +98,258 @@ namespace std
 		{
 		}
 	}
+
+	/// <summary>
+	/// Containers: proxy +0, allocator +8, begin +12, end +16, capacity end +20.
+	/// </summary>
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	[StructLayout(LayoutKind.Sequential, Size = 24)]
+	internal struct cu
+	{
+	}
+
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	[StructLayout(LayoutKind.Sequential, Size = 24)]
+	internal struct ee
+	{
+	}
+
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	[StructLayout(LayoutKind.Sequential, Size = 24)]
+	internal struct cq
+	{
+	}
+
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	[StructLayout(LayoutKind.Sequential, Size = 24)]
+	internal struct ec
+	{
+	}
+
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	[StructLayout(LayoutKind.Sequential, Size = 24)]
+	internal struct ck
+	{
+	}
+
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	[StructLayout(LayoutKind.Sequential, Size = 24)]
+	internal struct ew
+	{
+	}
+
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	[StructLayout(LayoutKind.Sequential, Size = 24)]
+	internal struct co
+	{
+	}
+
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	[StructLayout(LayoutKind.Sequential, Size = 24)]
+	internal struct cr
+	{
+	}
+
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	[StructLayout(LayoutKind.Sequential, Size = 24)]
+	internal struct ci
+	{
+	}
+
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	[StructLayout(LayoutKind.Sequential, Size = 24)]
+	internal struct PtzSpaceVector
+	{
+	}
+
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	[StructLayout(LayoutKind.Sequential, Size = 24)]
+	internal struct ServiceParamVector
+	{
+	}
+
+	/// <summary>
+	/// Iterators and ranges: proxy +0, element +4.
+	/// </summary>
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	internal struct dw
+	{
+	}
+
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	internal struct dz
+	{
+	}
+
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	internal struct NativeKeyPair
+	{
+	}
+
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	internal struct PtzSpaceRange
+	{
+	}
+
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	internal struct ServiceParamRange
+	{
+	}
+
+	/// <summary>
+	/// Proxies and buffers: one pointer.
+	/// </summary>
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	[StructLayout(LayoutKind.Sequential, Size = 4)]
+	internal struct _Aux_cont
+	{
+	}
+
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	[StructLayout(LayoutKind.Sequential, Size = 4)]
+	internal struct PlainBuffer
+	{
+	}
+
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	[StructLayout(LayoutKind.Sequential, Size = 4)]
+	internal struct TaggedBuffer
+	{
+	}
+
+	/// <summary>
+	/// Allocators, the element they hand out, and the iterator tags: empty.
+	/// </summary>
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	internal struct cs
+	{
+	}
+
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	internal struct cm
+	{
+	}
+
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	internal struct ed
+	{
+	}
+
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	internal struct cp
+	{
+	}
+
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	internal struct cn
+	{
+	}
+
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	internal struct ey
+	{
+	}
+
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	internal struct random_access_iterator_tag
+	{
+	}
+
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	internal struct _Nonscalar_ptr_iterator_tag
+	{
+	}
+
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	internal struct _Range_checked_iterator_tag
+	{
+	}
+
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	internal struct forward_iterator_tag
+	{
+	}
+
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	internal struct _Swap_move_tag
+	{
+	}
+
+	[MiscellaneousBits(64)]
+	[DebugInfoInPDB]
+	[NativeCppClass]
+	internal struct ex
+	{
+		[MiscellaneousBits(64)]
+		[DebugInfoInPDB]
+		[NativeCppClass]
+		internal struct _Node
+		{
+		}
+	}
 }
