@@ -51,15 +51,15 @@ using System.Xml.XPath;
 						{
 							MessageTopic item = new MessageTopic(xpathNavigator2.NamespaceURI, xpathNavigator2.LocalName);
 							list2.Add(item);
-							// An element with no child gives null here, and the next call throws
-							// into the catch.
+							// An element with no child gives null here, which ends the path, and
+							// the topic is skipped as one without a MessageDescription.
 							xpathNavigator2 = xpathNavigator2.SelectSingleNode("./*");
-							if (xpathNavigator2.GetAttribute("topic", "http://docs.oasis-open.org/wsn/t-1") != "true")
+							if (xpathNavigator2 == null || xpathNavigator2.GetAttribute("topic", "http://docs.oasis-open.org/wsn/t-1") != "true")
 							{
 								break;
 							}
 						}
-						if (xpathNavigator2.LocalName != "MessageDescription")
+						if (xpathNavigator2 == null || xpathNavigator2.LocalName != "MessageDescription")
 						{
 							Module1.ODS_BASIC(1U, "GetEventPropertiesData::ReadAndParseResponse - No MessageDescription\n", *(int*)pDbg, (uint)*(int*)((byte*)pDbg + 4), *(int*)((byte*)pDbg + 8), (sbyte*)((byte*)pDbg + 12));
 						}

@@ -17,6 +17,7 @@ public unsafe class EventTests
 	        <tt:Key><tt:SimpleItem Name='Channel' Type='xs:int'/></tt:Key>
 	        <tt:Data><tt:SimpleItem Name='State' Type='xs:boolean'/></tt:Data>
 	      </tt:MessageDescription></tns1:MotionAlarm></tns1:VideoSource>
+	    <tns1:RuleEngine/>
 	    <tns1:Device wstop:topic='true'><tns1:Trigger wstop:topic='true'><tns1:Relay wstop:topic='true'>
 	      <tt:MessageDescription><tt:Data><tt:SimpleItem Name='LogicalState' Type='xs:string'/></tt:Data></tt:MessageDescription>
 	    </tns1:Relay></tns1:Trigger></tns1:Device>
@@ -32,6 +33,7 @@ public unsafe class EventTests
 	{
 		List<MessageSignature> signatures = GetEventPropertiesData.ReadAndParseResponse(new StringReader(Answer), Native.Debug()).Signatures;
 
+		// The RuleEngine topic has no child: it is skipped, and the topics around it still count.
 		Assert.Equal(2, signatures.Count);
 		MessageSignature motion = signatures[0], relay = signatures[1];
 		Assert.True(Module1.adp(Path("VideoSource", "MotionAlarm"), motion.TopicPath));
