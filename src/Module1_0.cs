@@ -435,8 +435,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The ANSI copy is freed whenever one was made. strncpy_s is bounded by nStrBufSize for both
-	/// the buffer size and the count.
+	/// The ANSI copy is freed whenever one was made. strncpy_s copies at most nStrBufSize - 1
+	/// characters, so a longer string is cut to fit with its terminator.
 	/// </summary>
 	internal static unsafe void CopyManagedStringToBuffer(string managedStr, sbyte* aszStrBuf, int nStrBufSize)
 	{
@@ -445,7 +445,7 @@ internal partial class Module1
 		bool flag = ptr != null;
 		if (flag)
 		{
-			Module1.strncpy_s(aszStrBuf, (uint)nStrBufSize, ptr, (uint)nStrBufSize);
+			Module1.strncpy_s(aszStrBuf, (uint)nStrBufSize, ptr, (uint)(nStrBufSize - 1));
 			IntPtr ptr2 = new IntPtr((void*)ptr);
 			Marshal.FreeHGlobal(ptr2);
 		}

@@ -38,13 +38,13 @@ public unsafe class NativeTests
 	}
 
 	[Fact]
-	public void AManagedStringIsCopiedOnlyWhenItFits()
+	public void AManagedStringIsCopiedAndCutToFitItsBuffer()
 	{
 		sbyte* buffer = (sbyte*)Native.Zeroed(8);
 		Module1.CopyManagedStringToBuffer("camera", buffer, 8);
 		Assert.Equal("camera", new string(buffer));
 		Module1.CopyManagedStringToBuffer("camera01", buffer, 8);
-		Assert.Equal("", new string(buffer));
+		Assert.Equal("camera0", new string(buffer));
 	}
 
 	static void Set(std.ServiceParamVector* v, int slot, string text)
