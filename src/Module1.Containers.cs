@@ -18,7 +18,7 @@ internal partial class Module1
 			*(int*)(left + 316) == *(int*)(right + 316) &&
 			*(int*)(left + 320) == *(int*)(right + 320) &&
 			Module1.OnvifDeviceInfo_IsEqual((OnvifDeviceInfo*)(left + 4), (OnvifDeviceInfo*)(right + 4)) &&
-			Module1.azd((std.NativeStorage*)(left + 144), (std.NativeStorage*)(right + 144)) &&
+			Module1.NativeStorage_Equals((std.NativeStorage*)(left + 144), (std.NativeStorage*)(right + 144)) &&
 			*(int*)(left + 172) == *(int*)(right + 172) &&
 			*(left + 312) == *(right + 312)))
 		{
@@ -43,8 +43,8 @@ internal partial class Module1
 		}
 		uint leftCount = (uint)((leftEnd - leftBegin) / 56);
 		uint rightCount = (uint)((rightEnd - rightBegin) / 56);
-		// Each element is two 28-byte halves, compared in order. If azc returns true, the whole
-		// comparison returns false.
+		// Each element is two 28-byte halves, compared in order. If NativeStorage_NotEquals returns
+		// true, the whole comparison returns false.
 		for (uint index = 0U; index < leftCount; index++)
 		{
 			int offset = (int)index * 56;
@@ -52,7 +52,7 @@ internal partial class Module1
 			{
 				Module1._invalid_parameter_noinfo();
 			}
-			if (Module1.azc((std.NativeStorage*)(leftBegin + offset), (std.NativeStorage*)(rightBegin + offset)))
+			if (Module1.NativeStorage_NotEquals((std.NativeStorage*)(leftBegin + offset), (std.NativeStorage*)(rightBegin + offset)))
 			{
 				return false;
 			}
@@ -60,7 +60,7 @@ internal partial class Module1
 			{
 				Module1._invalid_parameter_noinfo();
 			}
-			if (Module1.azc((std.NativeStorage*)(leftBegin + offset + 28), (std.NativeStorage*)(rightBegin + offset + 28)))
+			if (Module1.NativeStorage_NotEquals((std.NativeStorage*)(leftBegin + offset + 28), (std.NativeStorage*)(rightBegin + offset + 28)))
 			{
 				return false;
 			}
@@ -131,7 +131,7 @@ internal partial class Module1
 
 	internal static unsafe void DestroyPtzSpace(PtzConfigSpaceInfo* h)
 	{
-		Module1.arp((std.NativeStorage*)h);
+		Module1.NativeStorage_Destroy((std.NativeStorage*)h);
 
 	}
 	/// <summary>
@@ -242,9 +242,9 @@ internal partial class Module1
 		}
 		if (76695844U < _Capacity)
 		{
-			Module1.akp();
+			Module1.ThrowServiceParamsTooLong();
 		}
-		OnvifServiceParam* ptr2 = Module1.akr((std.NativeAllocator*)(ptr + 8), _Capacity);
+		OnvifServiceParam* ptr2 = Module1.AllocateServiceParamBlock((std.NativeAllocator*)(ptr + 8), _Capacity);
 		*(int*)(ptr + 12) = (int)ptr2;
 		*(int*)(ptr + 16) = (int)ptr2;
 		*(int*)(ptr + 20) = (int)_Capacity * 56 + (int)ptr2;
@@ -252,8 +252,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Elements in [begin, end) go through akm before the block is freed. Zeroing all three
-	/// pointers afterwards makes a second call do nothing.
+	/// Elements in [begin, end) go through DestroyServiceParamRange before the block is freed.
+	/// Zeroing all three pointers afterwards makes a second call do nothing.
 	/// </summary>
 	internal static unsafe void ReleaseServiceParams(std.ServiceParamVector* h)
 	{
@@ -261,7 +261,7 @@ internal partial class Module1
 		OnvifServiceParam* ptr2 = (OnvifServiceParam*)*(int*)(ptr + 12);
 		if (ptr2 != null)
 		{
-			Module1.akm(h, ptr2, (OnvifServiceParam*)*(int*)(ptr + 16));
+			Module1.DestroyServiceParamRange(h, ptr2, (OnvifServiceParam*)*(int*)(ptr + 16));
 			Module1.delete((void*)*(int*)(ptr + 12));
 		}
 		*(int*)(ptr + 12) = 0;
@@ -285,9 +285,9 @@ internal partial class Module1
 		}
 		if (41297762U < _Capacity)
 		{
-			Module1.apr();
+			Module1.ThrowPtzSpacesTooLong();
 		}
-		PtzConfigSpaceInfo* ptr2 = Module1.apt((std.NativeBlock*)(ptr + 8), _Capacity);
+		PtzConfigSpaceInfo* ptr2 = Module1.AllocatePtzSpaceBlock((std.NativeBlock*)(ptr + 8), _Capacity);
 		*(int*)(ptr + 12) = (int)ptr2;
 		*(int*)(ptr + 16) = (int)ptr2;
 		*(int*)(ptr + 20) = (int)_Capacity * 104 + (int)ptr2;
@@ -299,10 +299,10 @@ internal partial class Module1
 		if (ptr != null)
 		{
 			byte* ptr2 = (byte*)*(int*)((byte*)h + 16);
-			// Each 104-byte element is released through arp before the block itself is freed.
+			// Each 104-byte element is released through NativeStorage_Destroy before the block itself is freed.
 			for (byte* ptr4 = (byte*)ptr; ptr4 != ptr2; ptr4 += 104)
 			{
-				Module1.arp((std.NativeStorage*)ptr4);
+				Module1.NativeStorage_Destroy((std.NativeStorage*)ptr4);
 			}
 			Module1.delete((void*)*(int*)((byte*)h + 12));
 		}
@@ -320,7 +320,7 @@ internal partial class Module1
 		{
 			do
 			{
-				Module1.arp((std.NativeStorage*)ptr);
+				Module1.NativeStorage_Destroy((std.NativeStorage*)ptr);
 				ptr += 104;
 			}
 			while (ptr != (byte*)_Last);
@@ -335,8 +335,8 @@ internal partial class Module1
 	}
 	/// <summary>
 	/// The second range has no end, so it must hold at least as many 104-byte elements as the
-	/// first. Each element compares its part at 0 by azd and its part at 32 by PtzSpace_Equals. An empty first
-	/// range counts as equal.
+	/// first. Each element compares its part at 0 by NativeStorage_Equals and its part at 32 by
+	/// PtzSpace_Equals. An empty first range counts as equal.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool ArePtzSpacesEqual(PtzConfigSpaceInfo* _First1, PtzConfigSpaceInfo* _Last1, PtzConfigSpaceInfo* _First2, std.forward_iterator_tag __unnamed003, std._Range_checked_iterator_tag __unnamed004)
@@ -349,7 +349,7 @@ internal partial class Module1
 			byte* ptr2 = first2 + 32;
 			do
 			{
-				if (!(Module1.azd((std.NativeStorage*)first1, (std.NativeStorage*)first2) && Module1.PtzSpace_Equals((PtzSpace*)ptr, (PtzSpace*)ptr2)))
+				if (!(Module1.NativeStorage_Equals((std.NativeStorage*)first1, (std.NativeStorage*)first2) && Module1.PtzSpace_Equals((PtzSpace*)ptr, (PtzSpace*)ptr2)))
 				{
 					return false;
 				}
@@ -373,8 +373,8 @@ internal partial class Module1
 			std.NativeStorage* ptr2 = (std.NativeStorage*)((byte*)_Val + 28);
 			do
 			{
-				Module1.arv((std.NativeStorage*)ptr, (std.NativeStorage*)_Val);
-				Module1.arv((std.NativeStorage*)(ptr + 28), ptr2);
+				Module1.NativeStorage_Assign((std.NativeStorage*)ptr, (std.NativeStorage*)_Val);
+				Module1.NativeStorage_Assign((std.NativeStorage*)(ptr + 28), ptr2);
 				ptr += 56;
 			}
 			while (ptr != (byte*)_Last);
@@ -391,9 +391,9 @@ internal partial class Module1
 			// Copies front to back, so the destination must not overlap the source further along.
 			do
 			{
-				Module1.arv((std.NativeStorage*)(ptr2 + ptr3), (std.NativeStorage*)ptr2);
+				Module1.NativeStorage_Assign((std.NativeStorage*)(ptr2 + ptr3), (std.NativeStorage*)ptr2);
 				byte* ptr6 = ptr2 + 28;
-				Module1.arv((std.NativeStorage*)(ptr6 + ptr3), (std.NativeStorage*)ptr6);
+				Module1.NativeStorage_Assign((std.NativeStorage*)(ptr6 + ptr3), (std.NativeStorage*)ptr6);
 				ptr2 += 56;
 			}
 			while (ptr2 != (byte*)_Last);
@@ -416,9 +416,9 @@ internal partial class Module1
 				// A slot that would land on itself is skipped.
 				if (ptr4 != ptr2)
 				{
-					Module1.azn((std.NativeStorage*)ptr4, (std.NativeStorage*)ptr2);
+					Module1.NativeStorage_Swap((std.NativeStorage*)ptr4, (std.NativeStorage*)ptr2);
 					byte* ptr5 = ptr2 + 28;
-					Module1.azn((std.NativeStorage*)(ptr5 + ptr3), (std.NativeStorage*)ptr5);
+					Module1.NativeStorage_Swap((std.NativeStorage*)(ptr5 + ptr3), (std.NativeStorage*)ptr5);
 				}
 			}
 			while (ptr2 != (byte*)_First);
@@ -429,8 +429,8 @@ internal partial class Module1
 	{
 		if (_Left != _Right)
 		{
-			Module1.azn((std.NativeStorage*)_Left, (std.NativeStorage*)_Right);
-			Module1.azn((std.NativeStorage*)((byte*)_Left + 28), (std.NativeStorage*)((byte*)_Right + 28));
+			Module1.NativeStorage_Swap((std.NativeStorage*)_Left, (std.NativeStorage*)_Right);
+			Module1.NativeStorage_Swap((std.NativeStorage*)((byte*)_Left + 28), (std.NativeStorage*)((byte*)_Right + 28));
 		}
 	}
 

@@ -46,18 +46,18 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Assigns the token by arv and copies the 28 bytes after it.
+	/// Assigns the token by NativeStorage_Assign and copies the 28 bytes after it.
 	/// </summary>
 	internal static unsafe VideoStreamCfg* ats(VideoStreamCfg* h, VideoStreamCfg* r)
 	{
-		Module1.arv((std.NativeStorage*)h, (std.NativeStorage*)r);
+		Module1.NativeStorage_Assign((std.NativeStorage*)h, (std.NativeStorage*)r);
 		Buffer.MemoryCopy((byte*)r + 28, (byte*)h + 28, 28, 28);
 		return h;
 	}
 
 	internal static unsafe void att(VideoStreamCfg* h)
 	{
-		Module1.arp((std.NativeStorage*)h);
+		Module1.NativeStorage_Destroy((std.NativeStorage*)h);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -78,7 +78,7 @@ internal partial class Module1
 	{
 		VideoStreamCfg* a = (VideoStreamCfg*)left;
 		VideoStreamCfg* b = (VideoStreamCfg*)right;
-		return Module1.azd((std.NativeStorage*)a, (std.NativeStorage*)b) &&
+		return Module1.NativeStorage_Equals((std.NativeStorage*)a, (std.NativeStorage*)b) &&
 			Module1.VideoStreamCfg_GetEncoding(a) == Module1.VideoStreamCfg_GetEncoding(b) &&
 			Module1.VideoStreamCfg_GetBitrate(a) == Module1.VideoStreamCfg_GetBitrate(b) &&
 			Module1.VideoStreamCfg_GetInterval(a) == Module1.VideoStreamCfg_GetInterval(b) &&
@@ -139,7 +139,7 @@ internal partial class Module1
 	/// </summary>
 	static unsafe void ConnectImagingBinding(ImagingBinding binding, std.NativeStorage* uri, sbyte* username, sbyte* password)
 	{
-		binding.Url = new string(Module1.arq(uri));
+		binding.Url = new string(Module1.NativeStorage_CStr(uri));
 		binding.Credentials = new NetworkCredential(new string(username), new string(password));
 	}
 

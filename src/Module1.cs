@@ -225,7 +225,7 @@ partial class Module1 {
     }
 
     internal static unsafe sbyte* VideoStreamCfg_GetToken(VideoStreamCfg* h) {
-        return arq((std.NativeStorage*)h);
+        return NativeStorage_CStr((std.NativeStorage*)h);
     }
 
     internal static unsafe e_VideoStreamEncoding VideoStreamCfg_GetEncoding(VideoStreamCfg* h) {
@@ -340,8 +340,8 @@ partial class Module1 {
         // same _Val. An empty range does nothing.
         for(; _First != _Last; _First = (OnvifServiceParam*)((byte*)_First + 56))
         {
-            arv((std.NativeStorage*)_First, (std.NativeStorage*)_Val);
-            arv((std.NativeStorage*)((byte*)_First + 28), (std.NativeStorage*)((byte*)_Val + 28));
+            NativeStorage_Assign((std.NativeStorage*)_First, (std.NativeStorage*)_Val);
+            NativeStorage_Assign((std.NativeStorage*)((byte*)_First + 28), (std.NativeStorage*)((byte*)_Val + 28));
         }
     }
 
@@ -354,10 +354,10 @@ partial class Module1 {
         // it.
         for (byte* v = (byte*)_First; v != (byte*)_Last; v += 56)
         {
-            // Each element is handled as two 28-byte parts, at +0 and +28, each passed to arv
-            // separately.
-            arv((std.NativeStorage*)(v + offset), (std.NativeStorage*)v);
-            arv((std.NativeStorage*)(v + 28 + offset), (std.NativeStorage*)(v + 28));
+            // Each element is handled as two 28-byte parts, at +0 and +28, each passed to
+            // NativeStorage_Assign separately.
+            NativeStorage_Assign((std.NativeStorage*)(v + offset), (std.NativeStorage*)v);
+            NativeStorage_Assign((std.NativeStorage*)(v + 28 + offset), (std.NativeStorage*)(v + 28));
         }
         return result;
     }
@@ -374,8 +374,8 @@ partial class Module1 {
         for (byte* v = (byte*)_Last; v != (byte*)_First; )
         {
             v -= 56;
-            arv((std.NativeStorage*)(v + offset), (std.NativeStorage*)v);
-            arv((std.NativeStorage*)(v + 28 + offset), (std.NativeStorage*)(v + 28));
+            NativeStorage_Assign((std.NativeStorage*)(v + offset), (std.NativeStorage*)v);
+            NativeStorage_Assign((std.NativeStorage*)(v + 28 + offset), (std.NativeStorage*)(v + 28));
         }
         return result;
     }
@@ -472,13 +472,13 @@ partial class Module1 {
     }
 
     internal static unsafe void StringList_Tidy(std.ci* h) {
-        // Elements are 28 bytes. Each one gets arp before the storage at +12 is deleted.
+        // Elements are 28 bytes. Each one gets NativeStorage_Destroy before the storage at +12 is deleted.
         uint first = (uint)*(int*)((byte*)h + 12);
         if (first != 0u)
         {
             std.NativeStorage* last = (std.NativeStorage*)*(int*)((byte*)h + 16);
             for (std.NativeStorage* v = (std.NativeStorage*)first; v != last; v = (std.NativeStorage*)((byte*)v + 28))
-                arp(v);
+                NativeStorage_Destroy(v);
             delete((void*)*(int*)((byte*)h + 12));
         }
         *(int*)((byte*)h + 12) = 0;
@@ -493,12 +493,12 @@ partial class Module1 {
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool OnvifDeviceInfo_IsEqual(OnvifDeviceInfo* h, OnvifDeviceInfo* r) {
         // Compares five 28-byte fields at +0, +28, +56, +84 and +112 in order, and stops at the
-        // first one for which azd is false.
-        return azd((std.NativeStorage*)h, (std.NativeStorage*)r)
-            && azd((std.NativeStorage*)((byte*)h + 28), (std.NativeStorage*)((byte*)r + 28))
-            && azd((std.NativeStorage*)((byte*)h + 56), (std.NativeStorage*)((byte*)r + 56))
-            && azd((std.NativeStorage*)((byte*)h + 84), (std.NativeStorage*)((byte*)r + 84))
-            && azd((std.NativeStorage*)((byte*)h + 112), (std.NativeStorage*)((byte*)r + 112));
+        // first one for which NativeStorage_Equals is false.
+        return NativeStorage_Equals((std.NativeStorage*)h, (std.NativeStorage*)r)
+            && NativeStorage_Equals((std.NativeStorage*)((byte*)h + 28), (std.NativeStorage*)((byte*)r + 28))
+            && NativeStorage_Equals((std.NativeStorage*)((byte*)h + 56), (std.NativeStorage*)((byte*)r + 56))
+            && NativeStorage_Equals((std.NativeStorage*)((byte*)h + 84), (std.NativeStorage*)((byte*)r + 84))
+            && NativeStorage_Equals((std.NativeStorage*)((byte*)h + 112), (std.NativeStorage*)((byte*)r + 112));
     }
 
     /// <summary>

@@ -104,7 +104,7 @@ partial class Module1
 	// std::string: proxy +0, a 16-byte inline buffer or the heap pointer +4, size +20, capacity +24;
 	// inline while the capacity is 15.
 
-	internal static unsafe sbyte* arq(std.NativeStorage* h)
+	internal static unsafe sbyte* NativeStorage_CStr(std.NativeStorage* h)
 	{
 		byte* p = (byte*)h;
 		return *(uint*)(p + 24) > 15u ? (sbyte*)*(int*)(p + 4) : (sbyte*)(p + 4);
@@ -116,7 +116,7 @@ partial class Module1
 	internal static unsafe void StringAssign(std.NativeStorage* h, sbyte* text, uint length)
 	{
 		byte* p = (byte*)h;
-		arp(h);
+		NativeStorage_Destroy(h);
 		sbyte* buffer = (sbyte*)p + 4;
 		if (length > 15u)
 		{
@@ -129,21 +129,21 @@ partial class Module1
 		*(uint*)(p + 24) = Math.Max(15u, length);
 	}
 
-	internal static unsafe void aro(std.NativeStorage* h, std.NativeStorage* r)
+	internal static unsafe void NativeStorage_CopyConstruct(std.NativeStorage* h, std.NativeStorage* r)
 	{
 		*(int*)h = 0;
 		*(uint*)((byte*)h + 24) = 15u;
-		StringAssign(h, arq(r), *(uint*)((byte*)r + 20));
+		StringAssign(h, NativeStorage_CStr(r), *(uint*)((byte*)r + 20));
 	}
 
-	internal static unsafe std.NativeStorage* arv(std.NativeStorage* h, std.NativeStorage* r)
+	internal static unsafe std.NativeStorage* NativeStorage_Assign(std.NativeStorage* h, std.NativeStorage* r)
 	{
 		if (h != r)
-			StringAssign(h, arq(r), *(uint*)((byte*)r + 20));
+			StringAssign(h, NativeStorage_CStr(r), *(uint*)((byte*)r + 20));
 		return h;
 	}
 
-	internal static unsafe void arp(std.NativeStorage* h)
+	internal static unsafe void NativeStorage_Destroy(std.NativeStorage* h)
 	{
 		byte* p = (byte*)h;
 		if (*(uint*)(p + 24) > 15u)
@@ -154,13 +154,13 @@ partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool azd(std.NativeStorage* a, std.NativeStorage* b)
+	internal static unsafe bool NativeStorage_Equals(std.NativeStorage* a, std.NativeStorage* b)
 	{
 		uint length = *(uint*)((byte*)a + 20);
 		if (length != *(uint*)((byte*)b + 20))
 			return false;
-		sbyte* x = arq(a);
-		sbyte* y = arq(b);
+		sbyte* x = NativeStorage_CStr(a);
+		sbyte* y = NativeStorage_CStr(b);
 		for (uint i = 0u; i < length; i++)
 			if (x[i] != y[i])
 				return false;
@@ -168,15 +168,15 @@ partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool azc(std.NativeStorage* a, std.NativeStorage* b)
+	internal static unsafe bool NativeStorage_NotEquals(std.NativeStorage* a, std.NativeStorage* b)
 	{
-		return !azd(a, b);
+		return !NativeStorage_Equals(a, b);
 	}
 
 	/// <summary>
 	/// Swaps everything but the proxies.
 	/// </summary>
-	internal static unsafe void azn(std.NativeStorage* a, std.NativeStorage* b)
+	internal static unsafe void NativeStorage_Swap(std.NativeStorage* a, std.NativeStorage* b)
 	{
 		byte* copy = stackalloc byte[24];
 		Buffer.MemoryCopy((byte*)a + 4, copy, 24, 24);
@@ -184,31 +184,31 @@ partial class Module1
 		Buffer.MemoryCopy(copy, (byte*)b + 4, 24, 24);
 	}
 
-	internal static unsafe OnvifServiceParam* akr(std.NativeAllocator* h, uint count)
+	internal static unsafe OnvifServiceParam* AllocateServiceParamBlock(std.NativeAllocator* h, uint count)
 	{
 		return (OnvifServiceParam*)@new(count * 56u);
 	}
 
-	internal static unsafe PtzConfigSpaceInfo* apt(std.NativeBlock* h, uint count)
+	internal static unsafe PtzConfigSpaceInfo* AllocatePtzSpaceBlock(std.NativeBlock* h, uint count)
 	{
 		return (PtzConfigSpaceInfo*)@new(count * 104u);
 	}
 
-	internal static unsafe void akm(std.ServiceParamVector* h, OnvifServiceParam* first, OnvifServiceParam* last)
+	internal static unsafe void DestroyServiceParamRange(std.ServiceParamVector* h, OnvifServiceParam* first, OnvifServiceParam* last)
 	{
 		for (byte* v = (byte*)first; v != (byte*)last; v += 56)
 		{
-			arp((std.NativeStorage*)v);
-			arp((std.NativeStorage*)(v + 28));
+			NativeStorage_Destroy((std.NativeStorage*)v);
+			NativeStorage_Destroy((std.NativeStorage*)(v + 28));
 		}
 	}
 
-	internal static void akp()
+	internal static void ThrowServiceParamsTooLong()
 	{
 		throw new InvalidOperationException("vector<T> too long");
 	}
 
-	internal static void apr()
+	internal static void ThrowPtzSpacesTooLong()
 	{
 		throw new InvalidOperationException("vector<T> too long");
 	}

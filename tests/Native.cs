@@ -33,12 +33,12 @@ internal static unsafe class Native
 
 	public static string Text(void* s)
 	{
-		return new string(Module1.arq((std.NativeStorage*)s));
+		return new string(Module1.NativeStorage_CStr((std.NativeStorage*)s));
 	}
 
 	public static sbyte* CharPtr(string text)
 	{
-		return Module1.arq(Str(text));
+		return Module1.NativeStorage_CStr(Str(text));
 	}
 
 	/// <summary>A debug entity of level 1, named "test".</summary>

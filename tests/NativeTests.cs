@@ -18,8 +18,8 @@ public unsafe class NativeTests
 			std.NativeStorage.DestroyNativeStorage(original);
 			Assert.Equal(text, Native.Text(copy));
 			Assert.Equal("", Native.Text(original));
-			Assert.True(Module1.azc(copy, original));
-			Assert.True(Module1.azd(copy, Native.Str(text)));
+			Assert.True(Module1.NativeStorage_NotEquals(copy, original));
+			Assert.True(Module1.NativeStorage_Equals(copy, Native.Str(text)));
 		}
 		// Two slots of two strings each: assigned from one pair, then swapped with another.
 		OnvifServiceParam* slots = (OnvifServiceParam*)Native.Zeroed(112);

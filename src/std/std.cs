@@ -7,7 +7,7 @@ namespace std
 {
 	/// <summary>
 	/// Size 28 matches the 28-byte steps the slot helpers use. Copy and destroy are delegated to
-	/// aro and arp.
+	/// NativeStorage_CopyConstruct and NativeStorage_Destroy.
 	/// </summary>
 	[MiscellaneousBits(64)]
 	[DebugInfoInPDB]
@@ -19,13 +19,13 @@ namespace std
 		[SpecialName]
 		public static unsafe void CopyNativeStorage(NativeStorage* h, NativeStorage* r)
 		{
-			Module1.aro(h, r);
+			Module1.NativeStorage_CopyConstruct(h, r);
 		}
 
 		[SpecialName]
 		public static unsafe void DestroyNativeStorage(NativeStorage* h)
 		{
-			Module1.arp(h);
+			Module1.NativeStorage_Destroy(h);
 		}
 	}
 
