@@ -56,10 +56,10 @@ static unsafe class Program
 			}
 
 			ImagingOptionSpace options;
-			Module1.GetImagingOptions1(&options, Native.Str(camera.Address), Native.CharPtr("vs1"), Native.CharPtr(""), Native.CharPtr(""));
+			Module1.GetImagingOptions(&options, Native.Str(camera.Address), Native.CharPtr("vs1"), Native.CharPtr(""), Native.CharPtr(""));
 			Console.WriteLine("imaging options: brightness {0}, color saturation {1}, contrast {2}", Range(&options, 0), Range(&options, 24), Range(&options, 48));
 			OnvifImagingSettings* settings = (OnvifImagingSettings*)Native.Zeroed(24);
-			Module1.GetImagingSettings1(settings, Native.Str(camera.Address), Native.CharPtr("vs1"), Native.CharPtr(""), Native.CharPtr(""));
+			Module1.GetImagingSettings(settings, Native.Str(camera.Address), Native.CharPtr("vs1"), Native.CharPtr(""), Native.CharPtr(""));
 			double* values = (double*)settings;
 			Console.WriteLine("imaging settings: brightness {0}, color saturation {1}, contrast {2}", values[0], values[1], values[2]);
 

@@ -45,11 +45,11 @@ internal class MessageProducer : IEquatable<MessageProducer>
 	[return: MarshalAs(UnmanagedType.U1)]
 	public virtual bool Equals(MessageProducer producer)
 	{
-		// All four parts must match: topics through adp, source and key through ado, and the data
-		// name by ordinal string equality, where two nulls match.
-		return Module1.adp(this.topics_, producer.topics_) && 
-			Module1.ado(this.source_, producer.source_) && 
-			Module1.ado(this.key_, producer.key_) && 
+		// All four parts must match: topics through AreTopicPathsEqual, source and key through
+		// AreValuesEqual, and the data name by ordinal string equality, where two nulls match.
+		return Module1.AreTopicPathsEqual(this.topics_, producer.topics_) && 
+			Module1.AreValuesEqual(this.source_, producer.source_) && 
+			Module1.AreValuesEqual(this.key_, producer.key_) && 
 			this.dataName_ == producer.dataName_;
 	}
 
@@ -60,7 +60,7 @@ internal class MessageProducer : IEquatable<MessageProducer>
 	[return: MarshalAs(UnmanagedType.U1)]
 	public bool OfSignature(MessageSignature s)
 	{
-		return Module1.adp(this.topics_, s.TopicPath) &&
+		return Module1.AreTopicPathsEqual(this.topics_, s.TopicPath) &&
 			ItemName(this.source_) == s.SourceName &&
 			ItemName(this.key_) == s.KeyName &&
 			this.dataName_ == s.DataName;

@@ -66,26 +66,26 @@ internal partial class Module1
 			}
 		}
 		if (!(Module1.ImagingOptionSpace_Equals((ImagingOptionSpace*)(left + 216), (ImagingOptionSpace*)(right + 216)) &&
-			Module1.apw((std.PtzSpaceVector*)(left + 288), (std.PtzSpaceVector*)(right + 288))))
+			Module1.ArePtzSpaceVectorsEqual((std.PtzSpaceVector*)(left + 288), (std.PtzSpaceVector*)(right + 288))))
 		{
 			return false;
 		}
 		// Two zeros count as equal and exactly one zero as unequal. Only when both are set does
-		// azh decide.
+		// AreVideoStreamCfgsEqual decide.
 		uint leftFirst = (uint)*(int*)(left + 204);
 		uint rightFirst = (uint)*(int*)(right + 204);
-		if ((leftFirst != 0U || rightFirst != 0U) && (leftFirst == 0U || rightFirst == 0U || !Module1.azh(leftFirst, rightFirst)))
+		if ((leftFirst != 0U || rightFirst != 0U) && (leftFirst == 0U || rightFirst == 0U || !Module1.AreVideoStreamCfgsEqual(leftFirst, rightFirst)))
 		{
 			return false;
 		}
-		// The value at 208 follows the same rule, compared by ayy.
+		// The value at 208 follows the same rule, compared by AreImagingSettingsEqual.
 		uint leftSecond = (uint)*(int*)(left + 208);
 		uint rightSecond = (uint)*(int*)(right + 208);
 		if (leftSecond == 0U && rightSecond == 0U)
 		{
 			return true;
 		}
-		return leftSecond != 0U && rightSecond != 0U && Module1.ayy(leftSecond, rightSecond);
+		return leftSecond != 0U && rightSecond != 0U && Module1.AreImagingSettingsEqual(leftSecond, rightSecond);
 	}
 
 
@@ -135,11 +135,11 @@ internal partial class Module1
 
 	}
 	/// <summary>
-	/// Always returns uint.MaxValue, whatever aoh does.
+	/// Always returns uint.MaxValue, whatever DeleteSiteReceiver does.
 	/// </summary>
 	internal static unsafe uint ReleaseSiteReceiver(void* pReceiver)
 	{
-		Module1.aoh((OnvifSiteConfigReceiver*)pReceiver);
+		Module1.DeleteSiteReceiver((OnvifSiteConfigReceiver*)pReceiver);
 		return uint.MaxValue;
 	}
 	/// <summary>
@@ -473,17 +473,17 @@ internal partial class Module1
 		*(double*)(ptr2 + 16) = max;
 		return h;
 	}
-	internal static unsafe ImagingOptionSpace* GetImagingOptions1(ImagingOptionSpace* h, std.NativeStorage* sImagingOnvifServiceUri, sbyte* pszVideoSourceToken, sbyte* username, sbyte* password)
+	internal static unsafe ImagingOptionSpace* GetImagingOptions(ImagingOptionSpace* h, std.NativeStorage* sImagingOnvifServiceUri, sbyte* pszVideoSourceToken, sbyte* username, sbyte* password)
 	{
 		// Each call makes a fresh binding. The result is written into h, which is returned.
 		ImagingBinding imagingBinding = new ImagingBinding();
-		Module1.arh(h, imagingBinding, sImagingOnvifServiceUri, pszVideoSourceToken, username, password);
+		Module1.FillImagingOptions(h, imagingBinding, sImagingOnvifServiceUri, pszVideoSourceToken, username, password);
 		return h;
 	}
-	internal static unsafe OnvifImagingSettings* GetImagingSettings1(OnvifImagingSettings* h, std.NativeStorage* sImagingOnvifServiceUri, sbyte* pszVideoSourceToken, sbyte* username, sbyte* password)
+	internal static unsafe OnvifImagingSettings* GetImagingSettings(OnvifImagingSettings* h, std.NativeStorage* sImagingOnvifServiceUri, sbyte* pszVideoSourceToken, sbyte* username, sbyte* password)
 	{
 		ImagingBinding imagingBinding = new ImagingBinding();
-		Module1.ari(h, imagingBinding, sImagingOnvifServiceUri, pszVideoSourceToken, username, password);
+		Module1.FillImagingSettings(h, imagingBinding, sImagingOnvifServiceUri, pszVideoSourceToken, username, password);
 		return h;
 	}
 }

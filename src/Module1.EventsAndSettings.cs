@@ -23,7 +23,7 @@ internal partial class Module1
 	/// and name.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool adp(List<MessageTopic> left, List<MessageTopic> right)
+	internal static bool AreTopicPathsEqual(List<MessageTopic> left, List<MessageTopic> right)
 	{
 		if (left.Count != right.Count)
 		{
@@ -40,7 +40,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool ado(ValueType left, ValueType right)
+	internal static bool AreValuesEqual(ValueType left, ValueType right)
 	{
 		return left == null ? right == null : left.Equals(right);
 	}
@@ -48,20 +48,20 @@ internal partial class Module1
 	/// <summary>
 	/// Assigns the token by NativeStorage_Assign and copies the 28 bytes after it.
 	/// </summary>
-	internal static unsafe VideoStreamCfg* ats(VideoStreamCfg* h, VideoStreamCfg* r)
+	internal static unsafe VideoStreamCfg* VideoStreamCfg_Assign(VideoStreamCfg* h, VideoStreamCfg* r)
 	{
 		Module1.NativeStorage_Assign((std.NativeStorage*)h, (std.NativeStorage*)r);
 		Buffer.MemoryCopy((byte*)r + 28, (byte*)h + 28, 28, 28);
 		return h;
 	}
 
-	internal static unsafe void att(VideoStreamCfg* h)
+	internal static unsafe void VideoStreamCfg_Release(VideoStreamCfg* h)
 	{
 		Module1.NativeStorage_Destroy((std.NativeStorage*)h);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool apw(std.PtzSpaceVector* h, std.PtzSpaceVector* r)
+	internal static unsafe bool ArePtzSpaceVectorsEqual(std.PtzSpaceVector* h, std.PtzSpaceVector* r)
 	{
 		int first = *(int*)((byte*)h + 12);
 		int last = *(int*)((byte*)h + 16);
@@ -74,7 +74,7 @@ internal partial class Module1
 	/// Two VideoStreamCfg, by their addresses: token, encoding, bitrate, interval and quality.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool azh(uint left, uint right)
+	internal static unsafe bool AreVideoStreamCfgsEqual(uint left, uint right)
 	{
 		VideoStreamCfg* a = (VideoStreamCfg*)left;
 		VideoStreamCfg* b = (VideoStreamCfg*)right;
@@ -89,14 +89,14 @@ internal partial class Module1
 	/// Two OnvifImagingSettings, by their addresses: brightness, color saturation and contrast.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ayy(uint left, uint right)
+	internal static unsafe bool AreImagingSettingsEqual(uint left, uint right)
 	{
 		double* a = (double*)left;
 		double* b = (double*)right;
 		return a[0] == b[0] && a[1] == b[1] && a[2] == b[2];
 	}
 
-	internal static unsafe void aoh(OnvifSiteConfigReceiver* h)
+	internal static unsafe void DeleteSiteReceiver(OnvifSiteConfigReceiver* h)
 	{
 		Module1.delete((void*)h);
 	}
@@ -105,7 +105,7 @@ internal partial class Module1
 	/// One pull: posts PullMessages to the eventer's pull point and keeps the parsed answer, or null
 	/// when the pull fails, in the eventer's result. The eventer is busy meanwhile.
 	/// </summary>
-	internal static unsafe void amc(OnvifEventer* h)
+	internal static unsafe void OnvifEventer_PullMessages(OnvifEventer* h)
 	{
 		byte* p = (byte*)h;
 		s_DebugEntity* pDbg = (s_DebugEntity*)*(int*)(p + 16);
@@ -147,7 +147,7 @@ internal partial class Module1
 	/// Fills the three ranges, brightness, color saturation and contrast; one the camera leaves out
 	/// stays unset. A failed call throws.
 	/// </summary>
-	internal static unsafe void arh(ImagingOptionSpace* h, ImagingBinding binding, std.NativeStorage* uri, sbyte* token, sbyte* username, sbyte* password)
+	internal static unsafe void FillImagingOptions(ImagingOptionSpace* h, ImagingBinding binding, std.NativeStorage* uri, sbyte* token, sbyte* username, sbyte* password)
 	{
 		ConnectImagingBinding(binding, uri, username, password);
 		ImagingOptions20 options = binding.GetOptions(new string(token));
@@ -156,7 +156,7 @@ internal partial class Module1
 		Module1.BuildDoubleRange((DoubleRange*)((byte*)h + 48), options.Contrast);
 	}
 
-	internal static unsafe void ari(OnvifImagingSettings* h, ImagingBinding binding, std.NativeStorage* uri, sbyte* token, sbyte* username, sbyte* password)
+	internal static unsafe void FillImagingSettings(OnvifImagingSettings* h, ImagingBinding binding, std.NativeStorage* uri, sbyte* token, sbyte* username, sbyte* password)
 	{
 		ConnectImagingBinding(binding, uri, username, password);
 		ImagingSettings20 settings = binding.GetImagingSettings(new string(token));

@@ -385,8 +385,8 @@ partial class Module1 {
     }
 
     internal static unsafe uint OnvifEventerThreadProc(void* pEventer) {
-        // The thread always exits with 0, whatever happens inside amc.
-        amc((OnvifEventer*)pEventer);
+        // The thread always exits with 0, whatever happens inside OnvifEventer_PullMessages.
+        OnvifEventer_PullMessages((OnvifEventer*)pEventer);
         return 0u;
     }
 

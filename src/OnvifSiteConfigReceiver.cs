@@ -4,7 +4,7 @@ using Microsoft.VisualC;
 
 
 /// <summary>
-/// Opaque; ReleaseSiteReceiver frees it through aoh.
+/// Opaque; ReleaseSiteReceiver frees it through DeleteSiteReceiver.
 /// </summary>
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]

@@ -31,7 +31,7 @@ public unsafe class CameraTests : IDisposable
 	ImagingOptionSpace Options()
 	{
 		ImagingOptionSpace options;
-		Module1.GetImagingOptions1(&options, Native.Str(camera.Address), Native.CharPtr("vs1"), Native.CharPtr("admin"), Native.CharPtr("secret"));
+		Module1.GetImagingOptions(&options, Native.Str(camera.Address), Native.CharPtr("vs1"), Native.CharPtr("admin"), Native.CharPtr("secret"));
 		return options;
 	}
 
@@ -55,11 +55,11 @@ public unsafe class CameraTests : IDisposable
 		camera.ColorSaturation = 55.5f;
 		camera.Contrast = 60;
 		OnvifImagingSettings* settings = (OnvifImagingSettings*)Native.Zeroed(24);
-		Module1.GetImagingSettings1(settings, Native.Str(camera.Address), Native.CharPtr("vs1"), Native.CharPtr("admin"), Native.CharPtr("secret"));
+		Module1.GetImagingSettings(settings, Native.Str(camera.Address), Native.CharPtr("vs1"), Native.CharPtr("admin"), Native.CharPtr("secret"));
 		Assert.Equal(new[] { 40, 55.5, 60 }, new[] { ((double*)settings)[0], ((double*)settings)[1], ((double*)settings)[2] });
 
 		WebException denied = Assert.Throws<WebException>(() =>
-			Module1.GetImagingSettings1(settings, Native.Str(camera.Address), Native.CharPtr("vs1"), Native.CharPtr("admin"), Native.CharPtr("wrong")));
+			Module1.GetImagingSettings(settings, Native.Str(camera.Address), Native.CharPtr("vs1"), Native.CharPtr("admin"), Native.CharPtr("wrong")));
 		Assert.Equal(HttpStatusCode.Unauthorized, ((HttpWebResponse)denied.Response).StatusCode);
 	}
 

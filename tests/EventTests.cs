@@ -36,10 +36,10 @@ public unsafe class EventTests
 		// The RuleEngine topic has no child: it is skipped, and the topics around it still count.
 		Assert.Equal(2, signatures.Count);
 		MessageSignature motion = signatures[0], relay = signatures[1];
-		Assert.True(Module1.adp(Path("VideoSource", "MotionAlarm"), motion.TopicPath));
+		Assert.True(Module1.AreTopicPathsEqual(Path("VideoSource", "MotionAlarm"), motion.TopicPath));
 		Assert.True(motion.IsProperty);
 		Assert.Equal(new[] { "Source", "Channel", "State" }, new[] { motion.SourceName, motion.KeyName, motion.DataName });
-		Assert.True(Module1.adp(Path("Device", "Trigger", "Relay"), relay.TopicPath));
+		Assert.True(Module1.AreTopicPathsEqual(Path("Device", "Trigger", "Relay"), relay.TopicPath));
 		Assert.False(relay.IsProperty);
 		// The second topic has no Source or Key: its names stay null, not the first topic's.
 		Assert.Null(relay.SourceName);

@@ -201,7 +201,7 @@ public unsafe class NativeTests
 		VideoStreamCfg* target = Stream(0);
 		*(float*)((byte*)source + 40) = 0.5f;
 		VideoStreamCfg.AssignFrom(target, source);
-		Assert.True(Module1.azh((uint)target, (uint)source));
+		Assert.True(Module1.AreVideoStreamCfgsEqual((uint)target, (uint)source));
 		Assert.Equal(0.5f, Module1.VideoStreamCfg_GetQuality(target));
 		VideoStreamCfg.ReleaseVideoStream(target);
 		Assert.Equal("", new string(Module1.VideoStreamCfg_GetToken(target)));
