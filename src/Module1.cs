@@ -260,7 +260,7 @@ partial class Module1 {
         delete((void*)*(int*)h);
     }
 
-    internal static unsafe std.dw* ResolutionList_Begin(std.ec* h, std.dw* r) {
+    internal static unsafe std.ResolutionRange* ResolutionList_Begin(std.ResolutionVector* h, std.ResolutionRange* r) {
         ResolutionRect* v = (ResolutionRect*)*(int*)((byte*)h + 12);
         *(int*)r = 0;
         // A begin past end means the container state is inconsistent. The check runs before the
@@ -272,7 +272,7 @@ partial class Module1 {
         return r;
     }
 
-    internal static unsafe std.dw* ResolutionList_End(std.ec* h, std.dw* r) {
+    internal static unsafe std.ResolutionRange* ResolutionList_End(std.ResolutionVector* h, std.ResolutionRange* r) {
         ResolutionRect* v = (ResolutionRect*)*(int*)((byte*)h + 16);
         *(int*)r = 0;
         // Same consistency check as in ResolutionList_Begin, but the iterator is built on the end
@@ -296,11 +296,11 @@ partial class Module1 {
         return r;
     }
 
-    internal static unsafe void Deallocate(std.ed* h, ResolutionRect* _Ptr, uint __unnamed001) {
+    internal static unsafe void Deallocate(std.ResolutionAllocator* h, ResolutionRect* _Ptr, uint __unnamed001) {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe void Deallocate(std.cp* h, ns2__CapabilityCategory* _Ptr, uint __unnamed001) {
+    internal static unsafe void Deallocate(std.CapabilityAllocator* h, ns2__CapabilityCategory* _Ptr, uint __unnamed001) {
         delete((void*)_Ptr);
     }
 
@@ -414,7 +414,7 @@ partial class Module1 {
             + "</ns13:MessageLimit>\n    </ns13:PullMessages>\n  </SOAP-ENV:Body>\n</SOAP-ENV:Envelope>";
     }
 
-    internal static unsafe sbyte** CharPtrList_At(std.ck* h, uint _Pos) {
+    internal static unsafe sbyte** CharPtrList_At(std.CharPtrVector* h, uint _Pos) {
         // Bounds check against the number of 4-byte pointers between +12 and +16. _Pos is
         // unsigned, so a value wrapped from a negative number also fails the check.
         if (_Pos >= (uint)((*(int*)((byte*)h + 16) - *(int*)((byte*)h + 12)) >> 2))
@@ -471,7 +471,7 @@ partial class Module1 {
         return h;
     }
 
-    internal static unsafe void StringList_Tidy(std.ci* h) {
+    internal static unsafe void StringList_Tidy(std.StringVector* h) {
         // Elements are 28 bytes. Each one gets NativeStorage_Destroy before the storage at +12 is deleted.
         uint first = (uint)*(int*)((byte*)h + 12);
         if (first != 0u)

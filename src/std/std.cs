@@ -130,7 +130,7 @@ namespace std
 	[DebugInfoInPDB]
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
-	internal struct ec
+	internal struct ResolutionVector
 	{
 	}
 
@@ -138,7 +138,7 @@ namespace std
 	[DebugInfoInPDB]
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
-	internal struct ck
+	internal struct CharPtrVector
 	{
 	}
 
@@ -170,7 +170,7 @@ namespace std
 	[DebugInfoInPDB]
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
-	internal struct ci
+	internal struct StringVector
 	{
 	}
 
@@ -197,7 +197,7 @@ namespace std
 	[DebugInfoInPDB]
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct dw
+	internal struct ResolutionRange
 	{
 	}
 
@@ -280,14 +280,14 @@ namespace std
 	[MiscellaneousBits(64)]
 	[DebugInfoInPDB]
 	[NativeCppClass]
-	internal struct ed
+	internal struct ResolutionAllocator
 	{
 	}
 
 	[MiscellaneousBits(64)]
 	[DebugInfoInPDB]
 	[NativeCppClass]
-	internal struct cp
+	internal struct CapabilityAllocator
 	{
 	}
 
