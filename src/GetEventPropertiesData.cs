@@ -16,12 +16,12 @@ using System.Xml.XPath;
 		// */		
 		public static unsafe GetEventPropertiesData ReadAndParseResponse(TextReader soapResponseReader, s_DebugEntity* pDbg)
 		{
-			string text = null;
-			string text2 = null;
-			string name = null;
+			string keyName = null;
+			string sourceName = null;
+			string dataName = null;
 			try
 			{
-				List<MessageSignature> list = new List<MessageSignature>();
+				List<MessageSignature> signatures = new List<MessageSignature>();
 				XPathDocument xpath_doc = new XPathDocument(soapResponseReader);
 				XPathNavigator xpathNavigator = xpath_doc.CreateNavigator();
 				// Moves to the root element so the namespace manager can share the navigator's
@@ -41,81 +41,74 @@ using System.Xml.XPath;
 				{
 					while (enumerator.MoveNext())
 					{
-						XPathNavigator xpathNavigator2 = (XPathNavigator)enumerator.Current;
-						List<MessageTopic> list2 = new List<MessageTopic>();
+						XPathNavigator element = (XPathNavigator)enumerator.Current;
+						List<MessageTopic> topicPath = new List<MessageTopic>();
 						// Follows the first child down while it carries topic="true" in the t-1
 						// namespace, and each element passed becomes one topic. For Root, then
 						// Child with topic="true", then MessageDescription, the path is [Root,
 						// Child].
 						for (;;)
 						{
-							MessageTopic item = new MessageTopic(xpathNavigator2.NamespaceURI, xpathNavigator2.LocalName);
-							list2.Add(item);
+							topicPath.Add(new MessageTopic(element.NamespaceURI, element.LocalName));
 							// An element with no child gives null here, which ends the path, and
 							// the topic is skipped as one without a MessageDescription.
-							xpathNavigator2 = xpathNavigator2.SelectSingleNode("./*");
-							if (xpathNavigator2 == null || xpathNavigator2.GetAttribute("topic", "http://docs.oasis-open.org/wsn/t-1") != "true")
+							element = element.SelectSingleNode("./*");
+							if (element == null || element.GetAttribute("topic", "http://docs.oasis-open.org/wsn/t-1") != "true")
 							{
 								break;
 							}
 						}
-						if (xpathNavigator2 == null || xpathNavigator2.LocalName != "MessageDescription")
+						if (element == null || element.LocalName != "MessageDescription")
 						{
 							Module1.ODS_BASIC(1U, "GetEventPropertiesData::ReadAndParseResponse - No MessageDescription\n", *(int*)pDbg, (uint)*(int*)((byte*)pDbg + 4), *(int*)((byte*)pDbg + 8), (sbyte*)((byte*)pDbg + 12));
 						}
 						else
 						{
-							text = text2 = name = null;
-							string attribute = xpathNavigator2.GetAttribute("IsProperty", "");
+							keyName = sourceName = dataName = null;
+							string attribute = element.GetAttribute("IsProperty", "");
 							// Only the exact text "true" marks a property. A missing attribute
 							// reads as empty and does not.
-							bool flag = attribute != null && attribute == "true";
+							bool isProperty = attribute != null && attribute == "true";
 							// Only the first SimpleItem under each of Source, Key and Data is
 							// used.
-							XPathNavigator xpathNavigator4 = xpathNavigator2.SelectSingleNode("_ns8:Source/_ns8:SimpleItem", xmlNamespaceManager);
-							if (xpathNavigator4 != null)
+							XPathNavigator sourceNavigator = element.SelectSingleNode("_ns8:Source/_ns8:SimpleItem", xmlNamespaceManager);
+							if (sourceNavigator != null)
 							{
-								text2 = xpathNavigator4.GetAttribute("Name", "");
+								sourceName = sourceNavigator.GetAttribute("Name", "");
 							}
-							XPathNavigator keyNavigator = xpathNavigator2.SelectSingleNode("_ns8:Key/_ns8:SimpleItem", xmlNamespaceManager);
+							XPathNavigator keyNavigator = element.SelectSingleNode("_ns8:Key/_ns8:SimpleItem", xmlNamespaceManager);
 							if (keyNavigator != null)
 							{
-								text = keyNavigator.GetAttribute("Name", "");
+								keyName = keyNavigator.GetAttribute("Name", "");
 							}
-							XPathNavigator xpathNavigator5 = xpathNavigator2.SelectSingleNode("_ns8:Data/_ns8:SimpleItem", xmlNamespaceManager);
-							if (xpathNavigator5 != null)
+							XPathNavigator dataNavigator = element.SelectSingleNode("_ns8:Data/_ns8:SimpleItem", xmlNamespaceManager);
+							if (dataNavigator != null)
 							{
-								name = xpathNavigator5.GetAttribute("Name", "");
+								dataName = dataNavigator.GetAttribute("Name", "");
 							}
-							MessageSignature item2 = new MessageSignature(list2, flag, text2, text, name);
-							list.Add(item2);
+							signatures.Add(new MessageSignature(topicPath, isProperty, sourceName, keyName, dataName));
 						}
 					}
 				}
 				finally
 				{
-					IDisposable enumerator2 = enumerator as IDisposable;
-					if (enumerator2 != null)
+					IDisposable disposable = enumerator as IDisposable;
+					if (disposable != null)
 					{
-						enumerator2.Dispose();
+						disposable.Dispose();
 					}
 				}
 				// An empty signature list gives null rather than an empty result.
-				if (list.Count > 0)
+				if (signatures.Count > 0)
 				{
-					GetEventPropertiesData getEventPropertiesData = new GetEventPropertiesData();
-					getEventPropertiesData.signatures_ = list;
-					return getEventPropertiesData;
+					GetEventPropertiesData result = new GetEventPropertiesData();
+					result.signatures_ = signatures;
+					return result;
 				}
 			}
 			catch (SystemException value)
 			{
-				Module1.ODS_BASIC(1U, string.Concat(new object[]
-				{
-					"GetEventPropertiesData::ReadAndParseResponse - Exception:",
-					value.Message,
-					"\n"
-				}), *(int*)pDbg, (uint)*(int*)((byte*)pDbg + 4), *(int*)((byte*)pDbg + 8), (sbyte*)((byte*)pDbg + 12));
+				Module1.ODS_BASIC(1U, "GetEventPropertiesData::ReadAndParseResponse - Exception:" + value.Message + "\n", *(int*)pDbg, (uint)*(int*)((byte*)pDbg + 4), *(int*)((byte*)pDbg + 8), (sbyte*)((byte*)pDbg + 12));
 			}
 			return null;
 		}
