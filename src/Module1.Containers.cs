@@ -148,57 +148,57 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe std.ServiceParamRange* MakeServiceParamRange(std.ServiceParamVector* h, std.ServiceParamRange* r)
 	{
-		OnvifServiceParam* ptr = (OnvifServiceParam*)*(int*)((byte*)h + 12);
+		OnvifServiceParam* begin = (OnvifServiceParam*)*(int*)((byte*)h + 12);
 		*(int*)r = 0;
-		if ((uint)ptr > (uint)*(int*)((byte*)h + 16))
+		if ((uint)begin > (uint)*(int*)((byte*)h + 16))
 		{
 			Module1._invalid_parameter_noinfo();
 		}
 		*(int*)r = *(int*)h;
-		*(int*)((byte*)r + 4) = (int)ptr;
+		*(int*)((byte*)r + 4) = (int)begin;
 		return r;
 	}
 	internal static unsafe std.ServiceParamRange* MakeServiceParamRangeReversed(std.ServiceParamVector* h, std.ServiceParamRange* r)
 	{
-		OnvifServiceParam* ptr = (OnvifServiceParam*)*(int*)((byte*)h + 16);
+		OnvifServiceParam* end = (OnvifServiceParam*)*(int*)((byte*)h + 16);
 		*(int*)r = 0;
-		if ((uint)*(int*)((byte*)h + 12) > (uint)ptr)
+		if ((uint)*(int*)((byte*)h + 12) > (uint)end)
 		{
 			Module1._invalid_parameter_noinfo();
 		}
 		*(int*)r = *(int*)h;
-		*(int*)((byte*)r + 4) = (int)ptr;
+		*(int*)((byte*)r + 4) = (int)end;
 		return r;
 	}
 	internal static unsafe std.PtzSpaceRange* MakePtzSpaceRange(std.PtzSpaceVector* h, std.PtzSpaceRange* r)
 	{
-		PtzConfigSpaceInfo* ptr = (PtzConfigSpaceInfo*)*(int*)((byte*)h + 12);
+		PtzConfigSpaceInfo* begin = (PtzConfigSpaceInfo*)*(int*)((byte*)h + 12);
 		*(int*)r = 0;
-		if ((uint)ptr > (uint)*(int*)((byte*)h + 16))
+		if ((uint)begin > (uint)*(int*)((byte*)h + 16))
 		{
 			Module1._invalid_parameter_noinfo();
 		}
 		*(int*)r = *(int*)h;
-		*(int*)((byte*)r + 4) = (int)ptr;
+		*(int*)((byte*)r + 4) = (int)begin;
 		return r;
 	}
 	internal static unsafe std.PtzSpaceRange* MakePtzSpaceRangeReversed(std.PtzSpaceVector* h, std.PtzSpaceRange* r)
 	{
-		PtzConfigSpaceInfo* ptr = (PtzConfigSpaceInfo*)*(int*)((byte*)h + 16);
+		PtzConfigSpaceInfo* end = (PtzConfigSpaceInfo*)*(int*)((byte*)h + 16);
 		*(int*)r = 0;
-		if ((uint)*(int*)((byte*)h + 12) > (uint)ptr)
+		if ((uint)*(int*)((byte*)h + 12) > (uint)end)
 		{
 			Module1._invalid_parameter_noinfo();
 		}
 		*(int*)r = *(int*)h;
-		*(int*)((byte*)r + 4) = (int)ptr;
+		*(int*)((byte*)r + 4) = (int)end;
 		return r;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool AreKeyPairsEqual(std.NativeKeyPair* h, std.NativeKeyPair* _Right)
 	{
-		uint num = (uint)*(int*)h;
-		if (num == 0U || num != (uint)*(int*)_Right)
+		uint container = (uint)*(int*)h;
+		if (container == 0U || container != (uint)*(int*)_Right)
 		{
 			Module1._invalid_parameter_noinfo();
 		}
@@ -207,8 +207,8 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool ArePtzRangesEqual(std.PtzSpaceRange* h, std.PtzSpaceRange* _Right)
 	{
-		uint num = (uint)*(int*)h;
-		if (num == 0U || num != (uint)*(int*)_Right)
+		uint container = (uint)*(int*)h;
+		if (container == 0U || container != (uint)*(int*)_Right)
 		{
 			Module1._invalid_parameter_noinfo();
 		}
@@ -244,10 +244,10 @@ internal partial class Module1
 		{
 			Module1.ThrowServiceParamsTooLong();
 		}
-		OnvifServiceParam* ptr2 = Module1.AllocateServiceParamBlock((std.NativeAllocator*)(ptr + 8), _Capacity);
-		*(int*)(ptr + 12) = (int)ptr2;
-		*(int*)(ptr + 16) = (int)ptr2;
-		*(int*)(ptr + 20) = (int)_Capacity * 56 + (int)ptr2;
+		OnvifServiceParam* block = Module1.AllocateServiceParamBlock((std.NativeAllocator*)(ptr + 8), _Capacity);
+		*(int*)(ptr + 12) = (int)block;
+		*(int*)(ptr + 16) = (int)block;
+		*(int*)(ptr + 20) = (int)_Capacity * 56 + (int)block;
 		return true;
 	}
 
@@ -258,10 +258,10 @@ internal partial class Module1
 	internal static unsafe void ReleaseServiceParams(std.ServiceParamVector* h)
 	{
 		byte* ptr = (byte*)h;
-		OnvifServiceParam* ptr2 = (OnvifServiceParam*)*(int*)(ptr + 12);
-		if (ptr2 != null)
+		OnvifServiceParam* first = (OnvifServiceParam*)*(int*)(ptr + 12);
+		if (first != null)
 		{
-			Module1.DestroyServiceParamRange(h, ptr2, (OnvifServiceParam*)*(int*)(ptr + 16));
+			Module1.DestroyServiceParamRange(h, first, (OnvifServiceParam*)*(int*)(ptr + 16));
 			Module1.delete((void*)*(int*)(ptr + 12));
 		}
 		*(int*)(ptr + 12) = 0;
@@ -287,22 +287,22 @@ internal partial class Module1
 		{
 			Module1.ThrowPtzSpacesTooLong();
 		}
-		PtzConfigSpaceInfo* ptr2 = Module1.AllocatePtzSpaceBlock((std.NativeBlock*)(ptr + 8), _Capacity);
-		*(int*)(ptr + 12) = (int)ptr2;
-		*(int*)(ptr + 16) = (int)ptr2;
-		*(int*)(ptr + 20) = (int)_Capacity * 104 + (int)ptr2;
+		PtzConfigSpaceInfo* block = Module1.AllocatePtzSpaceBlock((std.NativeBlock*)(ptr + 8), _Capacity);
+		*(int*)(ptr + 12) = (int)block;
+		*(int*)(ptr + 16) = (int)block;
+		*(int*)(ptr + 20) = (int)_Capacity * 104 + (int)block;
 		return true;
 	}
 	internal static unsafe void ReleasePtzSpaces(std.PtzSpaceVector* h)
 	{
-		PtzConfigSpaceInfo* ptr = (PtzConfigSpaceInfo*)*(int*)((byte*)h + 12);
-		if (ptr != null)
+		PtzConfigSpaceInfo* first = (PtzConfigSpaceInfo*)*(int*)((byte*)h + 12);
+		if (first != null)
 		{
-			byte* ptr2 = (byte*)*(int*)((byte*)h + 16);
+			byte* last = (byte*)*(int*)((byte*)h + 16);
 			// Each 104-byte element is released through NativeStorage_Destroy before the block itself is freed.
-			for (byte* ptr4 = (byte*)ptr; ptr4 != ptr2; ptr4 += 104)
+			for (byte* v = (byte*)first; v != last; v += 104)
 			{
-				Module1.NativeStorage_Destroy((std.NativeStorage*)ptr4);
+				Module1.NativeStorage_Destroy((std.NativeStorage*)v);
 			}
 			Module1.delete((void*)*(int*)((byte*)h + 12));
 		}
@@ -315,15 +315,15 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void DestroyPtzSpaceRange(std.PtzSpaceVector* h, PtzConfigSpaceInfo* _First, PtzConfigSpaceInfo* _Last)
 	{
-		byte* ptr = (byte*)_First;
+		byte* v = (byte*)_First;
 		if (_First != _Last)
 		{
 			do
 			{
-				Module1.NativeStorage_Destroy((std.NativeStorage*)ptr);
-				ptr += 104;
+				Module1.NativeStorage_Destroy((std.NativeStorage*)v);
+				v += 104;
 			}
-			while (ptr != (byte*)_Last);
+			while (v != (byte*)_Last);
 		}
 	}
 	/// <summary>
@@ -345,18 +345,18 @@ internal partial class Module1
 		{
 			byte* first1 = (byte*)_First1;
 			byte* first2 = (byte*)_First2;
-			byte* ptr = first1 + 32;
-			byte* ptr2 = first2 + 32;
+			byte* space1 = first1 + 32;
+			byte* space2 = first2 + 32;
 			do
 			{
-				if (!(Module1.NativeStorage_Equals((std.NativeStorage*)first1, (std.NativeStorage*)first2) && Module1.PtzSpace_Equals((PtzSpace*)ptr, (PtzSpace*)ptr2)))
+				if (!(Module1.NativeStorage_Equals((std.NativeStorage*)first1, (std.NativeStorage*)first2) && Module1.PtzSpace_Equals((PtzSpace*)space1, (PtzSpace*)space2)))
 				{
 					return false;
 				}
 				first1 += 104;
-				ptr += 104;
+				space1 += 104;
 				first2 += 104;
-				ptr2 += 104;
+				space2 += 104;
 			}
 			while (first1 != (byte*)_Last1);
 		}
@@ -367,63 +367,63 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void FillDualSlots(OnvifServiceParam* _First, OnvifServiceParam* _Last, OnvifServiceParam* _Val)
 	{
-		byte* ptr = (byte*)_First;
+		byte* slot = (byte*)_First;
 		if (_First != _Last)
 		{
-			std.NativeStorage* ptr2 = (std.NativeStorage*)((byte*)_Val + 28);
+			std.NativeStorage* secondVal = (std.NativeStorage*)((byte*)_Val + 28);
 			do
 			{
-				Module1.NativeStorage_Assign((std.NativeStorage*)ptr, (std.NativeStorage*)_Val);
-				Module1.NativeStorage_Assign((std.NativeStorage*)(ptr + 28), ptr2);
-				ptr += 56;
+				Module1.NativeStorage_Assign((std.NativeStorage*)slot, (std.NativeStorage*)_Val);
+				Module1.NativeStorage_Assign((std.NativeStorage*)(slot + 28), secondVal);
+				slot += 56;
 			}
-			while (ptr != (byte*)_Last);
+			while (slot != (byte*)_Last);
 		}
 	}
 	internal static unsafe OnvifServiceParam* CopyDualSlots(OnvifServiceParam* _First, OnvifServiceParam* _Last, OnvifServiceParam* _Dest, std.random_access_iterator_tag __unnamed003, std._Nonscalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
 	{
 		// Returns the end of the written range: copying 3 slots yields _Dest plus 168 bytes.
-		OnvifServiceParam* ptr = (OnvifServiceParam*)((byte*)_Dest + ((byte*)_Last - (byte*)_First) / 56 * 56);
-		byte* ptr2 = (byte*)_First;
+		OnvifServiceParam* result = (OnvifServiceParam*)((byte*)_Dest + ((byte*)_Last - (byte*)_First) / 56 * 56);
+		byte* v = (byte*)_First;
 		if (_First != _Last)
 		{
-			long ptr3 = (byte*)_Dest - (byte*)_First;
+			long offset = (byte*)_Dest - (byte*)_First;
 			// Copies front to back, so the destination must not overlap the source further along.
 			do
 			{
-				Module1.NativeStorage_Assign((std.NativeStorage*)(ptr2 + ptr3), (std.NativeStorage*)ptr2);
-				byte* ptr6 = ptr2 + 28;
-				Module1.NativeStorage_Assign((std.NativeStorage*)(ptr6 + ptr3), (std.NativeStorage*)ptr6);
-				ptr2 += 56;
+				Module1.NativeStorage_Assign((std.NativeStorage*)(v + offset), (std.NativeStorage*)v);
+				byte* second = v + 28;
+				Module1.NativeStorage_Assign((std.NativeStorage*)(second + offset), (std.NativeStorage*)second);
+				v += 56;
 			}
-			while (ptr2 != (byte*)_Last);
+			while (v != (byte*)_Last);
 		}
-		return ptr;
+		return result;
 	}
 	internal static unsafe OnvifServiceParam* MoveDualSlotsBackward(OnvifServiceParam* _First, OnvifServiceParam* _Last, OnvifServiceParam* _Dest, std.random_access_iterator_tag __unnamed003, std._Swap_move_tag _Move_cat, std._Range_checked_iterator_tag __unnamed005)
 	{
 		// Walks from the last slot down, so a destination that overlaps further along has each
 		// slot read before it is overwritten. Returns _Dest minus the bytes moved.
-		OnvifServiceParam* ptr = (OnvifServiceParam*)((byte*)_Dest - ((byte*)_Last - (byte*)_First) / 56 * 56);
-		byte* ptr2 = (byte*)_Last;
+		OnvifServiceParam* result = (OnvifServiceParam*)((byte*)_Dest - ((byte*)_Last - (byte*)_First) / 56 * 56);
+		byte* v = (byte*)_Last;
 		if (_First != _Last)
 		{
-			long ptr3 = (byte*)_Dest - (byte*)_Last;
+			long offset = (byte*)_Dest - (byte*)_Last;
 			do
 			{
-				ptr2 -= 56;
-				byte* ptr4 = ptr2 + ptr3;
+				v -= 56;
+				byte* dest = v + offset;
 				// A slot that would land on itself is skipped.
-				if (ptr4 != ptr2)
+				if (dest != v)
 				{
-					Module1.NativeStorage_Swap((std.NativeStorage*)ptr4, (std.NativeStorage*)ptr2);
-					byte* ptr5 = ptr2 + 28;
-					Module1.NativeStorage_Swap((std.NativeStorage*)(ptr5 + ptr3), (std.NativeStorage*)ptr5);
+					Module1.NativeStorage_Swap((std.NativeStorage*)dest, (std.NativeStorage*)v);
+					byte* second = v + 28;
+					Module1.NativeStorage_Swap((std.NativeStorage*)(second + offset), (std.NativeStorage*)second);
 				}
 			}
-			while (ptr2 != (byte*)_First);
+			while (v != (byte*)_First);
 		}
-		return ptr;
+		return result;
 	}
 	internal static unsafe void SwapDualSlots(OnvifServiceParam* _Left, OnvifServiceParam* _Right)
 	{
@@ -440,14 +440,11 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void CopyManagedStringToBuffer(string managedStr, sbyte* aszStrBuf, int nStrBufSize)
 	{
-		IntPtr intPtr = Marshal.StringToHGlobalAnsi(managedStr);
-		sbyte* ptr = (sbyte*)((void*)intPtr);
-		bool flag = ptr != null;
-		if (flag)
+		IntPtr ansiStr = Marshal.StringToHGlobalAnsi(managedStr);
+		if (ansiStr != IntPtr.Zero)
 		{
-			Module1.strncpy_s(aszStrBuf, (uint)nStrBufSize, ptr, (uint)(nStrBufSize - 1));
-			IntPtr ptr2 = new IntPtr((void*)ptr);
-			Marshal.FreeHGlobal(ptr2);
+			Module1.strncpy_s(aszStrBuf, (uint)nStrBufSize, (sbyte*)ansiStr, (uint)(nStrBufSize - 1));
+			Marshal.FreeHGlobal(ansiStr);
 		}
 	}
 	/// <summary>
@@ -456,8 +453,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe DoubleRange* BuildDoubleRange(DoubleRange* h, FloatRange range)
 	{
-		bool flag = range == null;
-		if (flag)
+		if (range == null)
 		{
 			byte* ptr = (byte*)h;
 			*ptr = 0;
@@ -465,25 +461,21 @@ internal partial class Module1
 			*(double*)(ptr + 16) = 0.0;
 			return h;
 		}
-		double min = range.Min;
-		double max = range.Max;
 		byte* ptr2 = (byte*)h;
 		*ptr2 = 1;
-		*(double*)(ptr2 + 8) = min;
-		*(double*)(ptr2 + 16) = max;
+		*(double*)(ptr2 + 8) = range.Min;
+		*(double*)(ptr2 + 16) = range.Max;
 		return h;
 	}
 	internal static unsafe ImagingOptionSpace* GetImagingOptions(ImagingOptionSpace* h, std.NativeStorage* sImagingOnvifServiceUri, sbyte* pszVideoSourceToken, sbyte* username, sbyte* password)
 	{
 		// Each call makes a fresh binding. The result is written into h, which is returned.
-		ImagingBinding imagingBinding = new ImagingBinding();
-		Module1.FillImagingOptions(h, imagingBinding, sImagingOnvifServiceUri, pszVideoSourceToken, username, password);
+		Module1.FillImagingOptions(h, new ImagingBinding(), sImagingOnvifServiceUri, pszVideoSourceToken, username, password);
 		return h;
 	}
 	internal static unsafe OnvifImagingSettings* GetImagingSettings(OnvifImagingSettings* h, std.NativeStorage* sImagingOnvifServiceUri, sbyte* pszVideoSourceToken, sbyte* username, sbyte* password)
 	{
-		ImagingBinding imagingBinding = new ImagingBinding();
-		Module1.FillImagingSettings(h, imagingBinding, sImagingOnvifServiceUri, pszVideoSourceToken, username, password);
+		Module1.FillImagingSettings(h, new ImagingBinding(), sImagingOnvifServiceUri, pszVideoSourceToken, username, password);
 		return h;
 	}
 }

@@ -18,8 +18,7 @@ internal class MyPair<T1, T2>
 	{
 		get
 		{
-			var first = this.m_first;
-			return first;
+			return this.m_first;
 		}
 	}
 
@@ -27,8 +26,7 @@ internal class MyPair<T1, T2>
 	{
 		get
 		{
-			var second = this.m_second;
-			return second;
+			return this.m_second;
 		}
 	}
 }
