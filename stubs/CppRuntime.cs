@@ -1,7 +1,7 @@
 // Stand-in for the C++ runtime and standard library that the original 32-bit C++/CLI build linked in:
 // operator new and delete, the CRT's _invalid_parameter_noinfo, strncpy_s and _time64, the MSVC
-// std::string of 28 bytes and the vector internals that the first commit calls. Not the project's own
-// code. The first commit keeps pointers in 4-byte ints, so all native memory comes from one arena that
+// std::string of 28 bytes and the vector internals that the library calls. Not the project's own
+// code. The library keeps pointers in 4-byte ints, so all native memory comes from one arena that
 // is mapped below 2 GiB.
 using System;
 using System.Collections.Generic;
