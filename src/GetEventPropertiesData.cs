@@ -106,9 +106,9 @@ using System.Xml.XPath;
 					return result;
 				}
 			}
-			catch (SystemException value)
+			catch (SystemException exception)
 			{
-				Module1.ODS_BASIC(1U, "GetEventPropertiesData::ReadAndParseResponse - Exception:" + value.Message + "\n", *(int*)pDbg, (uint)*(int*)((byte*)pDbg + 4), *(int*)((byte*)pDbg + 8), (sbyte*)((byte*)pDbg + 12));
+				Module1.ODS_BASIC(1U, "GetEventPropertiesData::ReadAndParseResponse - Exception:" + exception.Message + "\n", *(int*)pDbg, (uint)*(int*)((byte*)pDbg + 4), *(int*)((byte*)pDbg + 8), (sbyte*)((byte*)pDbg + 12));
 			}
 			return null;
 		}

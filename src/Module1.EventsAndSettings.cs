@@ -122,9 +122,9 @@ internal partial class Module1
 				result = PullMessagesResponseData.ReadAndParseResponse(new StringReader(answer), pDbg);
 			}
 		}
-		catch (WebException value)
+		catch (WebException exception)
 		{
-			Module1.ODS_BASIC(1U, "OnvifEventer - PullMessages failed:" + value.Message + "\n", *(int*)pDbg, (uint)*(int*)((byte*)pDbg + 4), *(int*)((byte*)pDbg + 8), (sbyte*)((byte*)pDbg + 12));
+			Module1.ODS_BASIC(1U, "OnvifEventer - PullMessages failed:" + exception.Message + "\n", *(int*)pDbg, (uint)*(int*)((byte*)pDbg + 4), *(int*)((byte*)pDbg + 8), (sbyte*)((byte*)pDbg + 12));
 		}
 		finally
 		{

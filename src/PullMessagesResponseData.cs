@@ -76,9 +76,9 @@ internal class PullMessagesResponseData
 			}
 			return new PullMessagesResponseData(currentTime, terminationTime, messages);
 		}
-		catch (SystemException value)
+		catch (SystemException exception)
 		{
-			Module1.ODS_BASIC(1U, "PullMessagesResponseData::ReadAndParseResponse - Exception:" + value.Message + "\n", *(int*)pDbg, (uint)*(int*)((byte*)pDbg + 4), *(int*)((byte*)pDbg + 8), (sbyte*)((byte*)pDbg + 12));
+			Module1.ODS_BASIC(1U, "PullMessagesResponseData::ReadAndParseResponse - Exception:" + exception.Message + "\n", *(int*)pDbg, (uint)*(int*)((byte*)pDbg + 4), *(int*)((byte*)pDbg + 8), (sbyte*)((byte*)pDbg + 12));
 		}
 		return null;
 	}
